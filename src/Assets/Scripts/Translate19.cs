@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class Translate19 : MonoBehaviour {
+	
+	[System.NonSerialized]
+	public static bool isLeft;
+	[System.NonSerialized]
+	public static bool isRight;
+	public virtual void  Start ()
+	{
+		
+	}
+
+	public virtual void Update () {
+		if (this.gameObject.animation.IsPlaying("ARCH_Dying"))
+			return;
+		
+		if (isLeft&&Time.timeScale==1 ){
+			transform.Translate(0.02f,0.001f,0.001f);
+			animation.CrossFade("ARCH_moving_left:",0.2F,PlayMode.StopAll);
+		}
+		if (isRight&&Time.timeScale==1) {
+			transform.Translate(-0.02f,-0.001f,0.001f);
+			animation.CrossFade("ARCH_moving_right",0.2F,PlayMode.StopAll);
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Translate6 : MonoBehaviour
+{
+	public virtual void  Start ()
+	{
+	}
+	
+	// Update is called once per frame
+	public virtual void  Update (){
+	}
+}

@@ -1,0 +1,107 @@
+using UnityEngine;
+
+[System.Serializable]
+public class EnemyProjectile : MonoBehaviour {
+	private Vector3 velocity;
+	private bool disabled = true;
+	private bool setSpeed;
+	private float life = 5.0f;
+	private float shootTime;
+	private bool goBackToQuiver;
+	private Vector3 quiverLocalPosition;
+	private Vector3 quiverLocalRotation;
+	private Transform quiver;
+	private bool forOnce1;
+	private bool forOnce2;
+	private float directionSetting;
+
+	public GameObject arrowPrefab;
+
+	public static bool check = false;
+	
+	public bool arrowIns = true;
+
+	public GameObject archerRagdoll;
+
+	public GameObject bloodPrefab;
+	
+	public AudioClip arrowHitPlayer;
+	public AudioClip arrowHitPlayer1;
+	public AudioClip playerDeath;
+	
+	public GameObject archer;
+	
+	public static bool playerHit;
+	
+public virtual 	void  Start()
+	{
+		check = false;
+		Invoke("colliderOn",0.5f);
+		gameObject.renderer.enabled = true;
+		rigidbody.isKinematic = false;
+		quiverLocalPosition = transform.localPosition;
+		quiverLocalRotation = transform.localRotation.eulerAngles;
+		quiver = transform.parent;
+		forOnce1 = true;
+		forOnce2 = true;
+		playerHit = false;
+	}
+	
+public virtual 	void  Update()
+	{
+		velocity = transform.right * -27;
+		
+		transform.position += velocity * Time.deltaTime;
+	
+		Destroy (gameObject, 4);
+	}
+	
+public virtual 	void  OnCollisionEnter( Collision other  )
+	{
+		PlayerRelativeControl.check = true;
+		
+		if(other.gameObject.name=="Third Person Control" || other.gameObject.name=="ArcherPlayer" || other.gameObject.name=="Player"){
+		
+		
+		
+		gameObject.collider.enabled = false;
+		((FireButton)GameObject.Find("_FireButton").GetComponent(typeof(FireButton))).zoomin();
+		
+		if(controller.MAX_HEALTH>0 && PlayerPrefs.GetString("MusicOn")=="True")
+		{	
+		audio.PlayOneShot(arrowHitPlayer, 0.5f);
+		
+		audio.PlayOneShot(arrowHitPlayer1, 0.5f);
+		}
+		
+		GameObject blood = null;
+		
+		gameObject.renderer.enabled = false;
+		blood = (GameObject) Instantiate(bloodPrefab,GameObject.Find("ArcherPlayer").transform.position + new Vector3 (0,1,0),GameObject.Find("ArcherPlayer").transform.rotation);
+		playerHit = true;
+		Destroy(blood,1);
+		
+		Invoke("playerHitFalse",0.9f);
+		
+		controller.MAX_HEALTH = controller.MAX_HEALTH-50;
+		
+		if(controller.MAX_HEALTH<=0 && PlayerPrefs.GetString("MusicOn")=="True"){ 
+			audio.PlayOneShot(playerDeath, 0.5f);
+		}
+		}
+	}
+	
+public virtual 	void  playerHitFalse()
+	{
+		FireButton.general = false;
+		FireButton.check = true;
+		playerHit = false;
+		check = true;
+
+		GameObject.Find("ArcherPlayer").animation["shoot"].speed = 1;
+	}
+		
+public virtual 	void colliderOn(){
+			gameObject.collider.enabled= true;
+		}
+}

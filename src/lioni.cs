@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class lioni : MonoBehaviour
+{
+	public AudioClip roarsound;
+	
+	public virtual void Start()
+	{
+		((Animation)transform.animation).CrossFade("idle", 0.2f, PlayMode.StopAll);
+		Invoke("anim", 4.0f);
+	}
+	
+	public virtual void Update()
+	{
+	}
+	
+	public virtual void anim()
+	{
+		((Animation)transform.animation).CrossFade("roar", 0.2f, PlayMode.StopAll);
+		((AudioSource)transform.audio).PlayOneShot(roarsound, 0.5f);
+		Invoke("anim2", 1.6f);
+	}
+	
+	public virtual void anim2()
+	{
+		((Animation)transform.animation).CrossFade("idle", 0.2f, PlayMode.StopAll);
+		Invoke("anim", 2.0f);
+	}
+}
