@@ -30,7 +30,7 @@ public class healthbar : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		if (((SelectionMenuControl.count == 4) || (SelectionMenuControl.count == 5)) || (SelectionMenuControl.count == 6))
+		if (((MainMenu.count == 4) || (MainMenu.count == 5)) || (MainMenu.count == 6))
 		{
 			GameObject temp_player = this.gameObject;
 			target = temp_player;

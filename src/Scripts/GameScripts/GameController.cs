@@ -877,7 +877,7 @@ public class GameController : MonoBehaviour
                 {
                     controller.check = true;
                     Destroy(GameObject.Find("ThirdCP(Clone)"));
-                    PlayerPrefs.SetString("movem", "true");
+                    PlayerPrefs.SetString("move", "true");
                     PlayerPrefs.Save();
 
                 }
@@ -930,7 +930,7 @@ public class GameController : MonoBehaviour
                 Time.timeScale = 1;
 
 
-                swordHit.playerHi = false;
+                DogAttack.playerHi = false;
 
                 if (Application.loadedLevel == 2)
                     MainMenu.Levels = false;
@@ -983,7 +983,7 @@ public class GameController : MonoBehaviour
                 {
                     controller.check = true;
                     Destroy(GameObject.Find("ThirdCP(Clone)"));
-                    PlayerPrefs.SetString("movem", "true");
+                    PlayerPrefs.SetString("move", "true");
                     PlayerPrefs.Save();
 
                 }

@@ -483,7 +483,7 @@ public class PlayerRelativeControl : MonoBehaviour
 			}else{
 				if(FireButton.enableHorse == false){
 					if(controller.  MAX_HEALTH > 0){
-						if(EnemyProjectile.playerHit==true || swordHit.playerHi==true){
+						if(EnemyProjectile.playerHit==true || DogAttack.playerHi==true){
 							if(check==true){
 								GameObject.Find("ArcherPlayer").animation[ "hit1" ].layer = 79;
 								GameObject.Find("ArcherPlayer").animation[ "hit1" ].speed = 0.6f;

@@ -1,0 +1,5 @@
+public enum AIStatus
+{
+	idle,
+	Scared
+}

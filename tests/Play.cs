@@ -1,0 +1,58 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Drives the game as a player would: a new run of the program at a scene, then frames, clicks, touches and keys.
+static class Play
+{
+	// A new run: the scripts' statics as at the program's start, the prefs in memory (or in a file), the scene loaded.
+	public static void Start(int level, params string[] prefs)
+	{
+		foreach (Type type in typeof(MainMenu).Assembly.GetTypes().Where(t => t.TypeInitializer != null && !t.IsGenericTypeDefinition))
+		{
+			foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
+				f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+			type.TypeInitializer.Invoke(null, null);
+		}
+		PlayerPrefs.Load(null);
+		foreach (string pref in prefs) PlayerPrefs.SetString(pref.Split('=')[0], pref.Split('=')[1]);
+		Application.platform = RuntimePlatform.Android;
+		Scenes.Register();
+		Engine.Start(level);
+		Engine.Run(2);
+	}
+
+	public static void Frames(int n) { Engine.Run(n); }
+
+	public static GUICall Button(string style, int nth = 0)
+	{
+		return Engine.gui.Where(c => c.kind == "button" && c.style == style).ElementAtOrDefault(nth);
+	}
+
+	public static void Press(GUICall button)
+	{
+		Assert.NotNull(button);
+		Input.Click(button.rect.x + button.rect.width / 2, button.rect.y + button.rect.height / 2);
+		Engine.Frame();
+	}
+
+	public static void Press(string style, int nth = 0) { Press(Button(style, nth)); }
+
+	public static void Key(KeyCode key)
+	{
+		Input.SetKey(key, true);
+		Engine.Frame();
+		Input.SetKey(key, false);
+		Engine.Frame();
+	}
+
+	public static bool Drawn(string texture) { return Engine.gui.Any(c => c.texture == texture); }
+	public static bool Said(string text) { return Engine.gui.Any(c => c.text == text); }
+	public static bool Heard(string what) { return Engine.events.Contains(what); }
+	public static GameObject Find(string name) { return Engine.objects.First(o => o.name == name); }
+	public static string Pref(string key) { return PlayerPrefs.GetString(key); }
+}
