@@ -342,13 +342,9 @@ namespace UnityEngine
 
 	public enum KeyCode { None, Escape, T, Y, LeftControl }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-
 	public struct Touch
 	{
 		public Vector2 position;
-		public TouchPhase phase;
-		public int fingerId;
 	}
 
 	public static class Input
@@ -392,7 +388,6 @@ namespace UnityEngine
 		}
 
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
-		public static bool GetKey(string name) { return GetKey(Code(name)); }
 		public static bool GetKeyDown(KeyCode key) { return held.Contains(key) && !before.Contains(key); }
 		public static bool GetKeyDown(string name) { return GetKeyDown(Code(name)); }
 		static KeyCode Code(string name) { return (KeyCode)Enum.Parse(typeof(KeyCode), name, true); }
@@ -408,7 +403,7 @@ namespace UnityEngine
 		public static Touch GetTouch(int index)
 		{
 			if (!touch.HasValue) throw new ArgumentException("Index out of bounds.");
-			return new Touch { position = new Vector2(touch.Value.x, Screen.height - touch.Value.y), phase = touchBefore ? TouchPhase.Stationary : TouchPhase.Began };
+			return new Touch { position = new Vector2(touch.Value.x, Screen.height - touch.Value.y) };
 		}
 	}
 

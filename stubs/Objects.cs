@@ -35,8 +35,6 @@ namespace UnityEngine
 		internal bool prefab;
 		internal List<Component> components = new List<Component>();
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
