@@ -116,13 +116,13 @@ public static class Scenes
 		c.ArcherDummy = Speaker(Obj("ArcherDummy", null, new Vector3(0, 0, -6)));
 		c.CameraDummy2 = Cam(Obj("CameraDummy2", null, new Vector3(0, 3, -12)));
 		Add<CustomCamera>(c.CameraDummy2).target = c.ArcherDummy.transform;
-		c.envShowCam = Cam(Obj("envShowCam", active: false));
+		c.envShowCam = Cam(Obj("envShowCam", null, default, "MainCamera", false));
 		for (int n = 1; n <= 5; n++)
 		{
 			Set(c, "EnvrmntCP" + n, Obj("EnvrmntCP" + n, active: n == 1));
 			Set(c, "PlayerCP" + n, Obj("PlayerCP" + n, null, CP(n)));
 		}
-		foreach (string fly in new[] { "Fly1to2", "Fly2to3", "Fly3to4", "Fly4to5" }) Set(c, fly, Obj(fly, active: false));
+		foreach (string fly in new[] { "Fly1to2", "Fly2to3", "Fly3to4", "Fly4to5" }) Set(c, fly, Cam(Obj(fly, null, default, "MainCamera", false)));
 		for (int n = 1; n <= 6; n++)
 		{
 			Set(c, "bow" + n, Obj("bow" + n, active: false));

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -9,15 +10,17 @@ using Xunit;
 // Drives the game as a player would: a new run of the program at a scene, then frames, clicks, touches and keys.
 static class Play
 {
+	// The scripts' statics as their initializers left them (TypeInitializer.Invoke doesn't run an initializer again).
+	static Dictionary<FieldInfo, object> initial;
+
 	// A new run: the scripts' statics as at the program's start, the prefs in memory (or in a file), the scene loaded.
 	public static void Start(int level, params string[] prefs)
 	{
-		foreach (Type type in typeof(MainMenu).Assembly.GetTypes().Where(t => t.TypeInitializer != null && !t.IsGenericTypeDefinition))
-		{
-			foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
-				f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			type.TypeInitializer.Invoke(null, null);
-		}
+		if (initial == null)
+			initial = typeof(MainMenu).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition)
+				.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
+				.ToDictionary(f => f, f => f.GetValue(null));   // the first read runs the type's initializer
+		foreach (KeyValuePair<FieldInfo, object> field in initial) field.Key.SetValue(null, field.Value);
 		PlayerPrefs.Load(null);
 		foreach (string pref in prefs) PlayerPrefs.SetString(pref.Split('=')[0], pref.Split('=')[1]);
 		Application.platform = RuntimePlatform.Android;
