@@ -251,7 +251,7 @@ public static class Scenes
 
 		GameObject swordsman = Enemy("Swordsman", cp3, CP(3) + new Vector3(8, 0, 12), null, typeof(EnemyNormal10));
 		Clips(swordsman, "ARCH_swing_left", "ARCH_swing_right", "ARCH_thrust");
-		Add<PatrolBehaviornewlivemenu>(swordsman).waypoints = Path("SwordsmanPath", cp3, CP(3) + new Vector3(8, 0, 12));
+		Add<PatrolBehaviornewlivemenu>(swordsman).waypoints = Path("SwordsmanPath", cp3, CP(3) + new Vector3(4, 0, 1));
 		EnemyNormal10 sword = swordsman.GetComponent<EnemyNormal10>();
 		sword.player = rig.player.transform;
 		sword.myCam = Cam(Obj("SwordmanCam", cp3, CP(3) + new Vector3(4, 2, 6)));
@@ -293,7 +293,10 @@ public static class Scenes
 		GameObject rider = Speaker(Obj("HorseRider" + n, group, Vector3.zero, "EnemyArcher1"));
 		rider.audio.enabled = false;
 		rider.AddComponent<CapsuleCollider>().radius = 1;
-		Clips(rider, EnemyClips)["ARCH_Dying"].clip.wrapMode = WrapMode.ClampForever;
+		Animation anim = Clips(rider, EnemyClips);
+		anim["ARCH_Dying"].clip.wrapMode = WrapMode.ClampForever;
+		anim["ARCH_Run"].clip.wrapMode = WrapMode.Loop;
+		anim.Play("ARCH_Run");   // the rider gallops: his default clip, which Unity plays automatically
 		Add<HorseRun>(rider);
 		return group;
 	}

@@ -31,6 +31,47 @@ static class Play
 
 	public static void Frames(int n) { Engine.Run(n); }
 
+	// From the menu: Play, then the level's button (levels 2-5 need their LEVELn pref).
+	public static void Campaign(int level, params string[] prefs)
+	{
+		Start(1, prefs);
+		Press("5");
+		Frames(1);
+		Press((18 + level).ToString());
+		Frames(2);
+	}
+
+	// Waits for the full draw, lets aim act, then touches the fire button for a frame; the frames after resolve the shot.
+	public static void Shoot(Action aim = null)
+	{
+		Until(() => FireButton.isZero);
+		if (aim != null) aim();
+		Input.Touch(0.87f * Screen.width, 0.96f * Screen.height);
+		Engine.Frame();
+		Input.Untouch();
+		Engine.Run(2);
+	}
+
+	public static void Until(Func<bool> done)
+	{
+		for (int i = 0; i < 200 && !done(); i++) Engine.Frame();
+		Assert.True(done());
+	}
+
+	// Coarse frames (1/4 s) for long stretches where only timers and walkers run: fly-overs, slow motion, delays.
+	public static void Wait(float seconds, Func<bool> until = null)
+	{
+		Engine.step = 0.25f;
+		try
+		{
+			for (float end = Time.time + seconds; Time.time < end && Time.timeScale > 0 && (until == null || !until());) Engine.Frame();
+		}
+		finally
+		{
+			Engine.step = 1f / 30;
+		}
+	}
+
 	public static GUICall Button(string style, int nth = 0)
 	{
 		return Engine.gui.Where(c => c.kind == "button" && c.style == style).ElementAtOrDefault(nth);

@@ -17,22 +17,6 @@ public class ShootingTests
 		Play.Frames(1);
 	}
 
-	static void Until(Func<bool> done)
-	{
-		for (int i = 0; i < 200 && !done(); i++) Engine.Frame();
-		Assert.True(done());
-	}
-
-	// Waits for the full draw, touches the fire button for a frame; the frame after resolves the shot.
-	static void Shoot()
-	{
-		Until(AtFullDraw);
-		Input.Touch(0.87f * Screen.width, 0.96f * Screen.height);
-		Engine.Frame();
-		Input.Untouch();
-		Play.Frames(2);
-	}
-
 	// A touch on the touchpad (mid height, above the fire button) turns the archer: x 0.9 right, 0.5 as much left.
 	static void Turn(float x)
 	{
@@ -54,9 +38,9 @@ public class ShootingTests
 		Assert.True(Play.Find("Target1").activeSelf);
 		Assert.False(Play.Find("Target2").activeSelf || Play.Find("Target3").activeSelf);
 		Hud("10/10", "0/0");
-		Shoot();
+		Play.Shoot();
 		Hud("9/10", "1/1");
-		for (int i = 0; i < 7; i++) Shoot();
+		for (int i = 0; i < 7; i++) Play.Shoot();
 		Hud("2/10", "8/8");
 		Assert.Equal("true", Play.Pref("LEVEL2"));
 		Assert.Equal("false", Play.Pref("LEVEL3"));
@@ -65,7 +49,7 @@ public class ShootingTests
 		Play.Press("4");   // Restart
 		Play.Frames(1);
 		Hud("10/10", "0/0");
-		Shoot();
+		Play.Shoot();
 		Hud("9/10", "1/1");
 	}
 
@@ -74,14 +58,14 @@ public class ShootingTests
 	{
 		Practice("50m", "13");
 		Application.platform = RuntimePlatform.WindowsEditor;
-		Until(AtFullDraw);
+		Play.Until(AtFullDraw);
 		float full = Archer["shoot"].normalizedTime;
 		Play.Frames(30);
 		Assert.Equal(full, Archer["shoot"].normalizedTime);
 		Hud("10/10", "0/0");
 		Play.Key(KeyCode.T);
 		Hud("9/10", "1/1");
-		Until(AtFullDraw);
+		Play.Until(AtFullDraw);
 		Input.SetKey(KeyCode.Y, true);
 		Play.Frames(20);
 		Input.SetKey(KeyCode.Y, false);
@@ -93,7 +77,7 @@ public class ShootingTests
 	public void SniperButtonZoomsInAndOutAndCheckpointFiveIsAlwaysZoomed()
 	{
 		Practice("50m", "13");
-		Until(AtFullDraw);
+		Play.Until(AtFullDraw);
 		Camera view = Camera.main;
 		Play.Press(Engine.gui.Find(c => c.texture == "texSnipper"));
 		Play.Frames(30);
@@ -120,13 +104,13 @@ public class ShootingTests
 		// the last arrow with 7 hits, then with 6 (nine shots of play each)
 		GameController.arrowHitted = 7;
 		GameController.totalArrows = 1;
-		Shoot();
+		Play.Shoot();
 		Play.Frames(70);
 		Hud("0/10", "7/10");
 		Assert.False(Play.Drawn("gameOver") || Play.Drawn("practiceCompleteText"));
 		GameController.arrowHitted = 6;
 		GameController.totalArrows = 1;
-		Shoot();
+		Play.Shoot();
 		Play.Frames(50);
 		Assert.False(Play.Drawn("gameOver"));
 		Play.Frames(15);
@@ -142,10 +126,10 @@ public class ShootingTests
 	{
 		Practice("50m", "13");
 		Turn(0.9f);
-		Shoot();
+		Play.Shoot();
 		Hud("9/10", "0/1");
 		Turn(0.5f);
-		Shoot();
+		Play.Shoot();
 		Hud("8/10", "1/2");
 	}
 
@@ -157,7 +141,7 @@ public class ShootingTests
 		Assert.True(Play.Find("Target2").activeSelf);
 		Assert.False(Play.Find("Target3").activeSelf);
 		GameController.arrowHitted = 7;   // seven hits of play
-		Shoot();
+		Play.Shoot();
 		Assert.Equal("true", Play.Pref("LEVEL3"));
 		Assert.Equal("false", Play.Pref("LEVEL2"));
 
@@ -166,7 +150,7 @@ public class ShootingTests
 		Transform target = Play.Find("Target3").transform;
 		float x = target.position.x;
 		GameController.arrowHitted = 7;
-		Shoot();
+		Play.Shoot();
 		Assert.NotEqual(x, target.position.x);
 		Assert.Equal("true", Play.Pref("LEVEL4"));
 		Assert.Equal("false", Play.Pref("LEVEL3"));

@@ -64,8 +64,11 @@ public partial class FireButton
 			if (health <= 0)
 			{
 				target.animation.Play("death");
-				((PatrolBehaviornew)target.GetComponent(typeof(PatrolBehaviornew))).enabled = false;
-				((moveaway)target.GetComponent(typeof(moveaway))).enabled = false;
+				// its patrol, its fear and its run (hitMoveDestIns, which would play "run" over "death" and carry it off)
+				foreach (MonoBehaviour script in target.GetComponentsInChildren(typeof(MonoBehaviour)))
+				{
+					script.enabled = false;
+				}
 				Invoke("deActive", 2f);
 			}
 			else
@@ -84,6 +87,10 @@ public partial class FireButton
 		else if (target.GetComponent(typeof(DogControl)) != null)
 		{
 			target.animation.Play("Death01");
+			// it lies where it fell and bites no more
+			((PatrolBehaviornew)target.GetComponent(typeof(PatrolBehaviornew))).enabled = false;
+			((DogControl)target.GetComponent(typeof(DogControl))).enabled = false;
+			target.collider.enabled = false;
 			audio.PlayOneShot(DogSound);
 		}
 		else if (target.GetComponent(typeof(wolfAI)) != null)
