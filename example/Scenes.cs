@@ -140,14 +140,10 @@ public static class Scenes
 
 		// The enemy archers of each checkpoint: prefabs that controller instantiates ("FirstCP(Clone)"...)
 		GameObject blood = Prefab(Obj("Blood"));
-		GameObject shot = Speaker(Obj("EnemyArrow"));
-		shot.AddComponent<Rigidbody>().useGravity = false;
-		shot.AddComponent<Renderer>();
-		Collider tip = shot.AddComponent<Collider>();
-		tip.radius = 0.2f;
-		tip.enabled = false;   // EnemyProjectile switches it on after half a second
-		Add<EnemyProjectile>(shot).bloodPrefab = blood;
-		Prefab(shot);
+		GameObject shot = Arrow("EnemyArrow", typeof(EnemyProjectile), blood);
+		// from checkpoint 3 on, the archers loose the arrow that breaks when it reaches the camera, drawn over the view
+		GameObject crack = Arrow("EnemyArrowEp", typeof(Ep), blood);
+		crack.GetComponent<Ep>().camm = rig.camera;
 
 		GameObject cp1 = Obj("FirstCP");
 		Enemy("EnemyArcher1a", cp1, Spot(1, 0), shot, typeof(EnemyNormal1), typeof(Translate1));
@@ -161,18 +157,18 @@ public static class Scenes
 		Enemy("EnemyArcher8h", cp2, Spot(2, 2), shot, typeof(EnemyNormal8), typeof(Translate8));
 		Enemy("EnemyArcher9i", cp2, Spot(2, 3), shot, typeof(EnemyNormal9), typeof(Translate9));
 		GameObject cp3 = Obj("ThirdCP");
-		for (int i = 0; i < 5; i++) Enemy("EnemyArcher" + (11 + i), cp3, Spot(3, i), shot, typeof(EnemyNormal6));
+		for (int i = 0; i < 5; i++) Enemy("EnemyArcher" + (11 + i), cp3, Spot(3, i), crack, typeof(EnemyNormal6));
 		GameObject cp4 = Obj("FourthCP");
-		Enemy("EnemyArcher16", cp4, Spot(4, 0), shot, typeof(EnemyNormal6));
-		Enemy("EnemyArcher1q7", cp4, Spot(4, 1), shot, typeof(EnemyNormal6), typeof(Translate17));
-		Enemy("EnemyArcher1r8", cp4, Spot(4, 2), shot, typeof(EnemyNormal6), typeof(Translate18));
-		Enemy("EnemyArcher1s9", cp4, Spot(4, 3), shot, typeof(EnemyNormal6), typeof(Translate19));
-		Enemy("EnemyArcher20", cp4, Spot(4, 4), shot, typeof(EnemyNormal6));
-		Enemy("EnemyArcher21", cp4, Spot(4, 5), shot, typeof(EnemyNormal6));
+		Enemy("EnemyArcher16", cp4, Spot(4, 0), crack, typeof(EnemyNormal6));
+		Enemy("EnemyArcher1q7", cp4, Spot(4, 1), crack, typeof(EnemyNormal6), typeof(Translate17));
+		Enemy("EnemyArcher1r8", cp4, Spot(4, 2), crack, typeof(EnemyNormal6), typeof(Translate18));
+		Enemy("EnemyArcher1s9", cp4, Spot(4, 3), crack, typeof(EnemyNormal6), typeof(Translate19));
+		Enemy("EnemyArcher20", cp4, Spot(4, 4), crack, typeof(EnemyNormal6));
+		Enemy("EnemyArcher21", cp4, Spot(4, 5), crack, typeof(EnemyNormal6));
 		GameObject cp5 = Obj("FiveCP");
-		Enemy("EnemyArcher22", cp5, Spot(5, 0), shot, typeof(EnemyNormal6));
-		Enemy("EnemyArcher23", cp5, Spot(5, 1), shot, typeof(EnemyNormal6), typeof(Translate23));
-		for (int i = 2; i < 5; i++) Enemy("EnemyArcher" + (22 + i), cp5, Spot(5, i), shot, typeof(EnemyNormal6));
+		Enemy("EnemyArcher22", cp5, Spot(5, 0), crack, typeof(EnemyNormal6));
+		Enemy("EnemyArcher23", cp5, Spot(5, 1), crack, typeof(EnemyNormal6), typeof(Translate23));
+		for (int i = 2; i < 5; i++) Enemy("EnemyArcher" + (22 + i), cp5, Spot(5, i), crack, typeof(EnemyNormal6));
 		Pair("Trigger23", cp5, Spot(5, 1), typeof(Trigger1Enemy23), typeof(Trigger2Enemy23), true);
 		c.EnemiesCP1 = Prefab(cp1);
 		c.EnemiesCP2 = Prefab(cp2);
@@ -275,6 +271,11 @@ public static class Scenes
 		waves.player = rig.archer.transform;
 		waves.cameraPivotParent = rig.control.cameraPivotParent;
 		rig.control.horse = horse.transform;
+		// the rider looks around with the touchpad: the horse turns, its camera pivot tilts
+		HorizontalMovementScript look = Add<HorizontalMovementScript>(horse);
+		look.moveJoystick = rig.control.moveJoystick;
+		look.rotateJoystick = rig.control.rotateJoystick;
+		look.cameraPivot = Obj("HorseCameraPivot", horse, new Vector3(0, 2, 0)).transform;
 
 		GameObject dog = Speaker(Animal("Dog", cp5, CP(5) + new Vector3(10, 0, 15), null, "Run", "Jump High", "Attack", "Fight Idle", "Death01"));
 		dog.collider.isTrigger = true;
@@ -285,6 +286,19 @@ public static class Scenes
 		Add<DogAttack>(dog).bloodPrefab = blood;
 		Add<dogArrow>(dog).arrow = Obj("DogArrow", dog, new Vector3(0, 0.5f, 0), active: false);
 		Add<dogFindScript>(dog);
+	}
+
+	// An enemy arrow prefab flying by its script, its collider switched on by that script after half a second.
+	static GameObject Arrow(string name, Type flight, GameObject blood)
+	{
+		GameObject shot = Speaker(Obj(name));
+		shot.AddComponent<Rigidbody>().useGravity = false;
+		shot.AddComponent<Renderer>();
+		Collider tip = shot.AddComponent<Collider>();
+		tip.radius = 0.2f;
+		tip.enabled = false;
+		Set(Add(shot, flight), "bloodPrefab", blood);
+		return Prefab(shot);
 	}
 
 	static GameObject Rider(int n, GameObject wave)

@@ -75,6 +75,19 @@ public class CampaignTests
 	}
 
 	[Fact]
+	public void RidingTheTouchpadTurnsTheHorseAndTiltsItsView()
+	{
+		Play.Campaign(4, "LEVEL4=true");
+		Transform horse = Play.Find("Horse").transform, pivot = Play.Find("HorseCameraPivot").transform;
+		float heading = horse.eulerAngles.y;
+		Input.Touch(0.9f * Screen.width, 0.3f * Screen.height);
+		Play.Frames(10);
+		Input.Untouch();
+		Assert.True(horse.eulerAngles.y > heading);
+		Assert.NotEqual(0f, pivot.localEulerAngles.x);
+	}
+
+	[Fact]
 	public void InTheEditorTheAxesSidestepAndWalkTheArcher()
 	{
 		Play.Campaign(1);
@@ -113,6 +126,17 @@ public class CampaignTests
 		Assert.InRange(controller.MAX_HEALTH, 0f, 950f);
 		Assert.Equal(0f, controller.MAX_HEALTH % 50);
 		Assert.Equal(full * controller.MAX_HEALTH / 1000, HealthBar(), 2);
+	}
+
+	[Fact]
+	public void FromCheckpointThreeTheArchersArrowsAreDrawnOverTheViewAndCostOneHealth()
+	{
+		Play.Campaign(4, "LEVEL4=true");
+		Play.Wait(25, () => Exists("EnemyArrowEp(Clone)"));
+		Play.Frames(1);
+		Assert.True(Play.Drawn("isDrawTex"));
+		Play.Until(() => controller.MAX_HEALTH < 1000);
+		Assert.InRange(controller.MAX_HEALTH, 990f, 999f);
 	}
 
 	[Fact]
