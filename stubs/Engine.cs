@@ -13,11 +13,6 @@ namespace UnityEngine
 	{
 		public string kind, texture, text, style;
 		public Rect rect;
-
-		public override string ToString()
-		{
-			return kind + " " + (texture ?? (text != null && text != "" ? "\"" + text + "\"" : "")) + (style != null ? " style " + style : "");
-		}
 	}
 
 	public static class Engine
@@ -25,7 +20,6 @@ namespace UnityEngine
 		public static float step = 1f / 30f;
 		public static List<GUICall> gui = new List<GUICall>();
 		public static List<string> events = new List<string>();
-		public static List<string> errors = new List<string>();
 		public static IEnumerable<GameObject> objects { get { return all.Where(o => !o.prefab && !o.destroyed).ToList(); } }
 
 		internal static List<GameObject> all = new List<GameObject>();
@@ -34,6 +28,7 @@ namespace UnityEngine
 		static List<Invocation> invokes = new List<Invocation>();
 		static List<Coroutine> coroutines = new List<Coroutine>();
 		static Dictionary<Object, float> doomed = new Dictionary<Object, float>();
+		static HashSet<string> reported = new HashSet<string>();
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 		static int pendingLevel = -1;
 
@@ -50,11 +45,12 @@ namespace UnityEngine
 		{
 			Time.time = 0;
 			Time.timeScale = 1;
+			AudioListener.volume = 1;
 			Random.generator = new System.Random(1);
 			Input.Reset();
 			gui.Clear();
 			events.Clear();
-			errors.Clear();
+			reported.Clear();
 			Load(level);
 		}
 
@@ -184,6 +180,7 @@ namespace UnityEngine
 			return m;
 		}
 
+		// Calls a message whatever its access modifier; an exception in it is printed (once per kind) and the frame goes on.
 		static void Call(MonoBehaviour b, string name, object argument)
 		{
 			MethodInfo m = Method(b.GetType(), name);
@@ -196,8 +193,7 @@ namespace UnityEngine
 			catch (TargetInvocationException e)
 			{
 				string error = b.GetType().Name + "." + name + ": " + e.InnerException.GetType().Name + ": " + e.InnerException.Message;
-				if (!errors.Contains(error)) Console.Error.WriteLine(error);
-				errors.Add(error);
+				if (reported.Add(error)) Console.Error.WriteLine(error);
 			}
 		}
 

@@ -53,13 +53,13 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			self = value;
-			if (live) Engine.Awaken(this);
+			if (live && !Engine.building) Engine.Awaken(this);
 		}
 
 		public void SetActiveRecursively(bool state)
 		{
 			foreach (Transform t in transform.GetComponentsInChildren(typeof(Transform), true)) t.gameObject.self = state;
-			if (live) Engine.Awaken(this);
+			if (live && !Engine.building) Engine.Awaken(this);
 		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
