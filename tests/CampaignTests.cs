@@ -306,4 +306,19 @@ public class CampaignTests
 		Assert.True(Play.Find("LeftArrow").activeSelf && Play.Find("RightArrow").activeSelf);
 		Assert.True(archer.IsPlaying("strafeRBow"));
 	}
+
+	[Fact]
+	public void ACrouchEndsAtItsStopWhichThenGuardsTheOtherSide()
+	{
+		Play.Campaign(1);
+		Play.Press("7");
+		Input.Click(0.02f * Screen.width + 10, 0.55f * Screen.height - 10);
+		Play.Frames(2);
+		// the strafe's motion is its animation's, which the stand-in doesn't play: the archer is put at the stop
+		Play.Find("Player").transform.position = Play.Find("CrouchStop").transform.position;
+		Play.Frames(2);
+		Assert.False(PlayerRelativeControl.isCrouch);
+		Assert.True(Play.Find("CrouchStop Right").activeSelf && Play.Find("CrouchStop2 Right").activeSelf);
+		Assert.False(Play.Find("CrouchStop").activeSelf || Play.Find("CrouchStop2").activeSelf);
+	}
 }
