@@ -46,6 +46,15 @@ public static class Scenes
 	static readonly float[] Lanes = { Aim, 12, -12, 24, -24, 36 };
 	static Vector3 Spot(int cp, int lane) { return CP(cp) + new Vector3(Lanes[lane], 0, 20); }
 
+	// The line an archer at this spot strafes and patrols along, pointing to the player's right (world x for lane 0).
+	// The archer faces the player at his checkpoint and his Translate steps along his sideways axis, for some
+	// (Translate9, Translate23) also toward the player, this many times as far as sideways.
+	static Vector3 Across(Vector3 at, float toward = 0)
+	{
+		Vector3 facing = (CP(1 + (int)Math.Round(at.x / 100)) - at).normalized;
+		return (new Vector3(-facing.z, 0, facing.x) - toward * facing).normalized;
+	}
+
 	class Rig
 	{
 		public GameObject player, camera, archer, arrow, fireButton, joystick, touchpad, roundTex, leftArrow, rightArrow;
@@ -65,6 +74,7 @@ public static class Scenes
 		liveMenuController falls = Add<liveMenuController>(live);
 		falls.title = Obj("Title", active: false);
 		falls.dirt = Prefab(Obj("Dirt"));
+		Add<Translate>(falls.dirt).speed = 0.01f;   // the dust rises
 		falls.dirtpos = Obj("DirtPos", live, new Vector3(0, 0, 10));
 		Add<liveMenuGUI>(live);
 
@@ -103,6 +113,8 @@ public static class Scenes
 	// ---- 2, the campaign: five checkpoints in the forest
 	static void Campaign()
 	{
+		// the controller's object comes before the rig: it switches the archer off for a fly-over before his scripts run
+		controller c = Add<controller>(Obj("controller"));
 		Rig rig = PlayerRig();
 		Add<healthbar>(rig.player).mainCam = rig.camera;
 		GameObject flame = Obj("ArrowFire", rig.arrow);
@@ -110,7 +122,6 @@ public static class Scenes
 		Add<PlayerFireArrow>(flame);
 		Add<Sounds>(Speaker(Obj("Sounds")));
 
-		controller c = Add<controller>(Obj("controller"));
 		rig.game.control = c;
 		c.ArcherPlayer = rig.player;
 		c.ArcherDummy = Speaker(Obj("ArcherDummy", null, new Vector3(0, 0, -6)));
@@ -155,7 +166,8 @@ public static class Scenes
 		Enemy("EnemyArcher6f", cp2, Spot(2, 0), shot, typeof(EnemyNormal6));
 		Enemy("EnemyArcher7g", cp2, Spot(2, 1), shot, typeof(EnemyNormal7));
 		Enemy("EnemyArcher8h", cp2, Spot(2, 2), shot, typeof(EnemyNormal8), typeof(Translate8));
-		Enemy("EnemyArcher9i", cp2, Spot(2, 3), shot, typeof(EnemyNormal9), typeof(Translate9));
+		Enemy("EnemyArcher9i", cp2, Spot(2, 3), shot, typeof(EnemyNormal9), typeof(Translate9), 2.5f);
+		Enemy("EnemyArcher10j", cp2, Spot(2, 4), shot, typeof(EnemyNormal6));   // the fifth of the five kills (6 to 11)
 		GameObject cp3 = Obj("ThirdCP");
 		for (int i = 0; i < 5; i++) Enemy("EnemyArcher" + (11 + i), cp3, Spot(3, i), crack, typeof(EnemyNormal6));
 		GameObject cp4 = Obj("FourthCP");
@@ -167,9 +179,9 @@ public static class Scenes
 		Enemy("EnemyArcher21", cp4, Spot(4, 5), crack, typeof(EnemyNormal6));
 		GameObject cp5 = Obj("FiveCP");
 		Enemy("EnemyArcher22", cp5, Spot(5, 0), crack, typeof(EnemyNormal6));
-		Enemy("EnemyArcher23", cp5, Spot(5, 1), crack, typeof(EnemyNormal6), typeof(Translate23));
+		Enemy("EnemyArcher23", cp5, Spot(5, 1), crack, typeof(EnemyNormal6), typeof(Translate23), 1.875f);
 		for (int i = 2; i < 5; i++) Enemy("EnemyArcher" + (22 + i), cp5, Spot(5, i), crack, typeof(EnemyNormal6));
-		Pair("Trigger23", cp5, Spot(5, 1), typeof(Trigger1Enemy23), typeof(Trigger2Enemy23), true);
+		Pair("Trigger23", cp5, Spot(5, 1), Across(Spot(5, 1), 1.875f), typeof(Trigger1Enemy23), typeof(Trigger2Enemy23), true);
 		c.EnemiesCP1 = Prefab(cp1);
 		c.EnemiesCP2 = Prefab(cp2);
 		c.EnemiesCP3 = Prefab(cp3);
@@ -177,17 +189,17 @@ public static class Scenes
 		c.EnemiesCP5 = Prefab(cp5);
 
 		// The trigger pairs the enemies walk between, switched on by controller (no script names a 7th pair)
-		c.Trigger1 = Pair("Trigger1", null, Spot(1, 0), typeof(Trigger1Enemy1), typeof(Trigger2Enemy1));
-		c.Trigger2 = Pair("Trigger2", null, Spot(1, 1), typeof(TriggerEnemy2), typeof(TriggerEnemy2));
-		c.Trigger3 = Pair("Trigger3", null, Spot(1, 2), typeof(Trigger1Enemy3), typeof(Trigger2Enemy3));
-		c.Trigger4 = Pair("Trigger4", null, Spot(1, 3), typeof(Trigger1Enemy4), typeof(Trigger2Enemy4));
-		c.Trigger5 = Pair("Trigger5", null, Spot(1, 4), typeof(TriggerEnemy5), typeof(TriggerEnemy5));
+		c.Trigger1 = Pair("Trigger1", null, Spot(1, 0), Across(Spot(1, 0)), typeof(Trigger1Enemy1), typeof(Trigger2Enemy1));
+		c.Trigger2 = Pair("Trigger2", null, Spot(1, 1), Across(Spot(1, 1)), typeof(TriggerEnemy2), typeof(TriggerEnemy2));
+		c.Trigger3 = Pair("Trigger3", null, Spot(1, 2), Across(Spot(1, 2)), typeof(Trigger1Enemy3), typeof(Trigger2Enemy3));
+		c.Trigger4 = Pair("Trigger4", null, Spot(1, 3), Across(Spot(1, 3)), typeof(Trigger1Enemy4), typeof(Trigger2Enemy4));
+		c.Trigger5 = Pair("Trigger5", null, Spot(1, 4), Across(Spot(1, 4)), typeof(TriggerEnemy5), typeof(TriggerEnemy5));
 		c.Trigger7 = Obj("Trigger7", active: false);
-		c.Trigger8 = Pair("Trigger8", null, Spot(2, 2), typeof(Trigger1Enemy8), typeof(Trigger2Enemy8));
-		c.Trigger9 = Pair("Trigger9", null, Spot(2, 3), typeof(Trigger1Enemy9), typeof(Trigger2Enemy9));
-		c.Trigger17 = Pair("Trigger17", null, Spot(4, 1), typeof(Trigger1Enemy17), typeof(Trigger2Enemy17));
-		c.Trigger18 = Pair("Trigger18", null, Spot(4, 2), typeof(Trigger1Enemy18), typeof(Trigger2Enemy18));
-		c.Trigger19 = Pair("Trigger19", null, Spot(4, 3), typeof(Trigger1Enemy19), typeof(Trigger2Enemy19));
+		c.Trigger8 = Pair("Trigger8", null, Spot(2, 2), Across(Spot(2, 2)), typeof(Trigger1Enemy8), typeof(Trigger2Enemy8));
+		c.Trigger9 = Pair("Trigger9", null, Spot(2, 3), Across(Spot(2, 3), 2.5f), typeof(Trigger1Enemy9), typeof(Trigger2Enemy9));
+		c.Trigger17 = Pair("Trigger17", null, Spot(4, 1), Across(Spot(4, 1)), typeof(Trigger1Enemy17), typeof(Trigger2Enemy17));
+		c.Trigger18 = Pair("Trigger18", null, Spot(4, 2), Across(Spot(4, 2)), typeof(Trigger1Enemy18), typeof(Trigger2Enemy18));
+		c.Trigger19 = Pair("Trigger19", null, Spot(4, 3), Across(Spot(4, 3)), typeof(Trigger1Enemy19), typeof(Trigger2Enemy19));
 
 		Forest(c, rig, blood);
 	}
@@ -213,11 +225,16 @@ public static class Scenes
 			scare.modelAnimation = stag.animation;
 			Set(Add(stag, runs[n - 1]), "controller" + n, stag.GetComponent<CharacterController>());
 			Set(animals, "stag" + n, Prefab(stag));
-			Set(animals, "stag" + n + "T", Obj("stag" + n + "T", cp1, new Vector3(-36 - 4 * n, 0, 36 + 4 * n)).transform);
+			Set(animals, "stag" + n + "T", Obj("stag" + n + "T", cp1, new Vector3(-38 - 2 * n, 0, 38 + 2 * n)).transform);
 		}
-		GameObject boundary = Obj("Boundary", cp1, new Vector3(-80, 0, 40));
-		boundary.AddComponent<Collider>().radius = 10;
-		Add<destroyAnimals>(boundary);
+		// the boundary rings the stags' area 14 m round, so that a stag running off meets it whichever way: low walls,
+		// their tops flush with the ground, over which the archer aims
+		for (int n = 0; n < 12; n++)
+		{
+			GameObject boundary = Obj("Boundary", cp1, new Vector3(-42, -10, 43) + Quaternion.Euler(0, 30 * n, 0) * new Vector3(0, 0, 14));
+			boundary.AddComponent<Collider>().radius = 10;
+			Add<destroyAnimals>(boundary);
+		}
 
 		GameObject quiver = Obj("QuiverPickup", cp1, new Vector3(-8, 0, 2));
 		quiver.AddComponent<Collider>().isTrigger = true;
@@ -233,8 +250,8 @@ public static class Scenes
 			Set(level, part, Obj(part, level.gameObject));
 
 		// the stops that end a crouch to the left or to the right
-		Pair("CrouchStop", cp1, CP(1), typeof(forTrigger), typeof(forTrigger), true);
-		GameObject stop2 = Pair("CrouchStop2", cp1, CP(1) + new Vector3(0, 0, 2), typeof(forTrigger), typeof(forTrigger), true);
+		Pair("CrouchStop", cp1, CP(1), Vector3.right, typeof(forTrigger), typeof(forTrigger), true);
+		GameObject stop2 = Pair("CrouchStop2", cp1, CP(1) + new Vector3(0, 0, 2), Vector3.right, typeof(forTrigger), typeof(forTrigger), true);
 		foreach (forTrigger stop in cp1.GetComponentsInChildren(typeof(forTrigger)))
 		{
 			stop.leftTrigger2 = stop2;
@@ -245,7 +262,7 @@ public static class Scenes
 		Add<lioni>(Speaker(Animal("Lion", cp2, CP(2) + new Vector3(-15, 0, 30), null, "idle", "roar")));
 		Add<Elephanti>(Speaker(Animal("Elephant", cp2, CP(2) + new Vector3(15, 0, 35), null, "idleLookAround", "TuskComboAttack")));
 
-		GameObject swordsman = Enemy("Swordsman", cp3, CP(3) + new Vector3(8, 0, 12), null, typeof(EnemyNormal10));
+		GameObject swordsman = Enemy("Swordsman", cp3, CP(3) + new Vector3(8, 0, 32), null, typeof(EnemyNormal10));   // 30 m off: he comes after the fly-over
 		Clips(swordsman, "ARCH_swing_left", "ARCH_swing_right", "ARCH_thrust");
 		Add<PatrolBehaviornewlivemenu>(swordsman).waypoints = Path("SwordsmanPath", cp3, CP(3) + new Vector3(4, 0, 1));
 		EnemyNormal10 sword = swordsman.GetComponent<EnemyNormal10>();
@@ -277,12 +294,13 @@ public static class Scenes
 		look.rotateJoystick = rig.control.rotateJoystick;
 		look.cameraPivot = Obj("HorseCameraPivot", horse, new Vector3(0, 2, 0)).transform;
 
-		GameObject dog = Speaker(Animal("Dog", cp5, CP(5) + new Vector3(10, 0, 15), null, "Run", "Jump High", "Attack", "Fight Idle", "Death01"));
+		// beside the archer, off the lines of the enemies' arrows, which would set its bite (DogAttack) off
+		GameObject dog = Speaker(Animal("Dog", cp5, CP(5) + new Vector3(20, 0, 0), null, "Run", "Jump High", "Attack", "Fight Idle", "Death01"));
 		dog.collider.isTrigger = true;
-		Add<PatrolBehaviornew>(dog).waypoints = Path("DogPath", cp5, CP(5) + new Vector3(10, 0, 15));
+		Add<PatrolBehaviornew>(dog).waypoints = Path("DogPath", cp5, CP(5) + new Vector3(20, 0, 0));
 		DogControl control = Add<DogControl>(dog);
 		control.player = rig.player.transform;
-		control.myCam = Cam(Obj("DogCam", cp5, CP(5) + new Vector3(6, 2, 8)));
+		control.myCam = Cam(Obj("DogCam", cp5, CP(5) + new Vector3(16, 2, -7)));
 		Add<DogAttack>(dog).bloodPrefab = blood;
 		Add<dogArrow>(dog).arrow = Obj("DogArrow", dog, new Vector3(0, 0.5f, 0), active: false);
 		Add<dogFindScript>(dog);
@@ -457,12 +475,12 @@ public static class Scenes
 		return pad;
 	}
 
-	// A patrol route: two waypoints 4 m to each side.
-	static Transform Path(string name, GameObject parent, Vector3 at)
+	// A patrol route: two waypoints 4 m to each side, along x or across.
+	static Transform Path(string name, GameObject parent, Vector3 at, Vector3? across = null)
 	{
 		GameObject path = Obj(name, parent, at);
-		Obj(name + "A", path, new Vector3(-4, 0, 0));
-		Obj(name + "B", path, new Vector3(4, 0, 0));
+		Obj(name + "A", path, -4 * (across ?? Vector3.right));
+		Obj(name + "B", path, 4 * (across ?? Vector3.right));
 		return path.transform;
 	}
 
@@ -477,7 +495,7 @@ public static class Scenes
 
 	// An enemy archer facing the player: its idle script on; bow shots, patrol, AI and sideways steps off until
 	// controller or a trigger switches them. Its bow and arrow (for the idle script), the hand arrow, the shooting spot.
-	static GameObject Enemy(string name, GameObject parent, Vector3 at, GameObject shot, Type idle, Type translate = null)
+	static GameObject Enemy(string name, GameObject parent, Vector3 at, GameObject shot, Type idle, Type translate = null, float toward = 0)
 	{
 		GameObject enemy = Speaker(Obj(name, parent, at, "EnemyArcher1"));
 		enemy.transform.eulerAngles = new Vector3(0, 180, 0);
@@ -497,7 +515,7 @@ public static class Scenes
 		BowArrow bow = Add<BowArrow>(enemy, false);
 		bow.arrowPrefab = shot;
 		bow.spawnPoint = spot.transform;
-		Add<PatrolBehaviornew>(enemy, false).waypoints = Path(name + "Path", parent, at);
+		Add<PatrolBehaviornew>(enemy, false).waypoints = Path(name + "Path", parent, at, Across(at, toward));
 		ArcherEnemyAI ai = Add<ArcherEnemyAI>(enemy, false);
 		ai.model = enemy.transform;
 		ai.moveAnim = anim["ARCH_Walk_Combat"].clip;
@@ -512,12 +530,12 @@ public static class Scenes
 		return enemy;
 	}
 
-	// A trigger pair 3 m to each side of an enemy: "NAME" (the left one, which sends it right) and "NAME Right".
+	// A trigger pair 3 m to each side of an enemy, along the line he strafes: "NAME" (the left one, which sends it right) and "NAME Right".
 	// Returns the left one; each script of the pair gets both in rightTrigger / leftTrigger.
-	static GameObject Pair(string name, GameObject parent, Vector3 at, Type leftScript, Type rightScript, bool active = false)
+	static GameObject Pair(string name, GameObject parent, Vector3 at, Vector3 across, Type leftScript, Type rightScript, bool active = false)
 	{
-		GameObject left = Obj(name, parent, at + new Vector3(-3, 0, 0), null, active);
-		GameObject right = Obj(name + " Right", parent, at + new Vector3(3, 0, 0), null, active);
+		GameObject left = Obj(name, parent, at - 3 * across, null, active);
+		GameObject right = Obj(name + " Right", parent, at + 3 * across, null, active);
 		foreach (GameObject side in new[] { left, right })
 		{
 			side.AddComponent<Collider>().isTrigger = true;

@@ -22,6 +22,7 @@ public class CampaignTests
 		GameObject second = Play.Find("EnemyArcher2b");
 		Assert.False(second.GetComponent<BowArrow>().enabled || Play.Find("bow2").activeSelf);
 		Play.Shoot();
+		Play.Frames(1);
 		Assert.True(Play.Find("EnemyArcher1a").animation.IsPlaying("ARCH_Dying"));
 		Assert.True(second.GetComponent<BowArrow>().enabled && Play.Find("bow2").activeSelf);
 		Assert.False(second.GetComponent<EnemyNormal2>().enabled);
@@ -126,6 +127,9 @@ public class CampaignTests
 		Assert.InRange(controller.MAX_HEALTH, 0f, 950f);
 		Assert.Equal(0f, controller.MAX_HEALTH % 50);
 		Assert.Equal(full * controller.MAX_HEALTH / 1000, HealthBar(), 2);
+		for (int i = 0; i < 300 && !third.animation.IsPlaying("ARCH_moving_left:"); i++) Engine.Frame();
+		Assert.True(third.animation.IsPlaying("ARCH_moving_left:"));   // he turns at his other trigger
+		Assert.InRange(Vector3.Distance(third.transform.position, new Vector3(-12, 0, 20)), 0f, 2f);
 	}
 
 	[Fact]
@@ -140,17 +144,26 @@ public class CampaignTests
 	}
 
 	[Fact]
-	public void TheSwordsmanOfCheckpointThreeClosesInAndKills()
+	public void TheSwordsmanOfCheckpointThreeClosesInAfterTheArcherArrivesAndKillsHimIfHeStays()
 	{
 		Play.Campaign(3, "LEVEL3=true");
 		Assert.Equal(0.2f, Time.timeScale);   // the slow-motion look at him
 		Assert.False(Play.Drawn("CoinsTexture"));
-		GameObject swordsman = Play.Find("Swordsman");
-		Play.Wait(15);
-		Assert.True(swordsman.animation.IsPlaying("ARCH_swing_left"));
-		Play.Wait(5);
+		GameObject swordsman = Play.Find("Swordsman"), archer = Play.Find("ArcherPlayer");
+		Play.Arrive(3);
+		float arrived = Time.time, away = float.MaxValue;
+		while (!swordsman.animation.IsPlaying("ARCH_swing_left") && Time.time < arrived + 15)
+		{
+			float now = Vector3.Distance(swordsman.transform.position, Play.Find("Player").transform.position);
+			Assert.True(now <= away, "he only comes nearer");
+			away = now;
+			Play.Wait(0.25f);
+		}
+		Assert.InRange(Time.time, arrived + 3, arrived + 15);
+		Assert.False(archer.animation.IsPlaying("die1"));
+		Play.Wait(6);
 		Assert.InRange(Vector3.Distance(swordsman.transform.position, Play.Find("Player").transform.position), 0f, 2f);
-		Assert.True(Play.Find("ArcherPlayer").animation.IsPlaying("die1") && Play.Drawn("textlevelfailed"));
+		Assert.True(archer.animation.IsPlaying("die1") && Play.Drawn("textlevelfailed"));
 	}
 
 	[Fact]
@@ -170,6 +183,28 @@ public class CampaignTests
 			Assert.Equal(Scenes.CP(n), Play.Find("Player").transform.position);
 			Assert.False(Play.Find(cp[1]).activeSelf);
 			Assert.False(Play.Find(cp[3]).GetComponent<EnemyNormal6>().enabled, cp[3]);
+		}
+	}
+
+	[Fact]
+	public void AfterTheFlyOverEachTouchLoosesAnArrowAndShootingEveryArcherCompletesCheckpointsTwoAndFive()
+	{
+		foreach (int n in new[] { 2, 5 })
+		{
+			Play.Campaign(n, "LEVEL" + n + "=true");
+			Play.Arrive(n);
+			GameObject[] archers = Engine.objects.Where(o => o.tag == "EnemyArcher1" && o.transform.parent.name == (n == 2 ? "SecondCP(Clone)" : "FiveCP(Clone)")).ToArray();
+			Assert.Equal(5, archers.Length);
+			foreach (GameObject archer in archers)
+				for (int shots = 0; !archer.animation.IsPlaying("ARCH_Dying"); shots++)   // an enemy arrow in the way takes one
+				{
+					Assert.True(shots < 3, archer.name);
+					int left = FireButton.Playerhealth;
+					Play.Shoot(() => Play.Aim(archer));
+					Assert.Equal(left - 1, FireButton.Playerhealth);
+				}
+			Play.Wait(4.5f);
+			Assert.True(Play.Drawn(n == 2 ? "missionCom" : "missionComLast"), "checkpoint " + n);
 		}
 	}
 
@@ -222,6 +257,25 @@ public class CampaignTests
 	}
 
 	[Fact]
+	public void ShotDeadByTheArchersHeDrawsAndLoosesAgainAfterRestart()
+	{
+		Play.Campaign(1);
+		Play.Press("7");
+		Play.Shoot();
+		Play.Shoot();
+		for (int i = 0; i < 900 && controller.MAX_HEALTH > 0; i++) Engine.Frame();
+		GameObject[] flying = Engine.objects.Where(o => o.name == "EnemyArrow(Clone)").ToArray();
+		for (int i = 0; i < 90 && Time.timeScale > 0; i++) Engine.Frame();
+		Assert.True(Play.Drawn("textlevelfailed"));
+		// none shoots at a dead archer: a hit in the last second would leave him hit (EnemyProjectile.playerHit) after the reload
+		Assert.Empty(Engine.objects.Where(o => o.name == "EnemyArrow(Clone)").Except(flying));
+		Play.Press("6");   // Restart
+		Play.Frames(2);
+		Play.Shoot();
+		Assert.True(Play.Find("EnemyArcher1a").animation.IsPlaying("ARCH_Dying"));
+	}
+
+	[Fact]
 	public void EscapePausesAndResumesAndRestartBringsBackTheCheckpointEnemies()
 	{
 		Play.Campaign(1);
@@ -257,6 +311,7 @@ public class CampaignTests
 		Play.Frames(2);
 		Assert.True(Exists("SecondCP(Clone)") && !Exists("FirstCP(Clone)") && Play.Find("Fly1to2").activeSelf);
 		Play.Campaign(4, "LEVEL4=true");
+		Play.Arrive(4);
 		controller.noOfDeath = 24;
 		Play.Wait(4.5f);
 		Assert.NotNull(Play.Button("2"));
@@ -264,6 +319,7 @@ public class CampaignTests
 		Play.Frames(2);
 		Assert.Equal("true", Play.Pref("LEVEL5"));
 		Assert.True(Exists("FiveCP(Clone)") && !Exists("FourthCP(Clone)"));
+		Play.Arrive(5);
 		controller.noOfDeath = 30;
 		Play.Wait(4.5f);
 		Assert.True(Play.Drawn("missionComLast") && Play.Button("5") == null);
@@ -279,6 +335,7 @@ public class CampaignTests
 		for (int n = 1; n <= 3; n++)
 		{
 			Play.Campaign(n, "LEVEL" + n + "=true");
+			Play.Arrive(n);
 			controller.noOfDeath = 6 * n - 1;   // the checkpoint's kills
 			Play.Wait(4.5f);
 			Assert.Null(Play.Button("5"));

@@ -15,13 +15,6 @@ public class ForestTests
 		if (level == 1) Play.Press("7");
 	}
 
-	// After the fly-over the archer's draw hangs (neither held nor loosed, reported): he lets it down for a fresh one.
-	static void Arrive()
-	{
-		Play.Wait(25, () => Player.activeSelf);
-		Play.Key(KeyCode.Y);
-	}
-
 	// At full draw the target (if any) is brought to the spot and the archer 10 m behind it: it stands on his aim line.
 	static void ShootAt(GameObject target, Vector3 spot)
 	{
@@ -49,17 +42,22 @@ public class ForestTests
 	}
 
 	[Fact]
-	public void ShotStagRunsOffUntilTheBoundaryRemovesItAndANewOneSpawns()
+	public void AStagShotFromEitherSideOfTheForestRunsOffUntilTheBoundaryRemovesItAndANewOneSpawns()
 	{
 		Campaign(1);
-		GameObject stag = GameObject.Find("Stag1(Clone)");
-		ShootAt(stag, new Vector3(-66, 0, 40));   // 14 m east of the boundary
-		Play.Frames(45);
-		Assert.True(stag.animation.IsPlaying("run") && stag.transform.position.x < -66);
-		for (int n = 0; n < 90 && Engine.objects.Contains(stag); n++) Engine.Frame();
-		Assert.DoesNotContain(stag, Engine.objects);
-		Play.Frames(1);
-		Assert.True(Vector3.Distance(GameObject.Find("Stag1(Clone)").transform.position, new Vector3(-40, 0, 40)) < 0.5f);
+		// from the start, facing north-west, and from the south of the stags' area, facing north
+		foreach (Vector3 spot in new[] { Vector3.zero, new Vector3(-46, 0, 10) })
+		{
+			Player.transform.position = spot;
+			Play.Shoot(() => Play.Aim(GameObject.Find("Stag1(Clone)")));
+			GameObject stag = FireButton.hit.collider.gameObject;
+			Assert.True(FireButton.Stagbool && stag.name.StartsWith("Stag"));
+			Play.Wait(30, () => !Engine.objects.Contains(stag));
+			Assert.DoesNotContain(stag, Engine.objects);
+			Play.Frames(1);
+			GameObject next = Engine.objects.Single(o => o.tag == stag.tag);
+			Assert.True(Vector3.Distance(Play.Find(stag.tag.ToLower() + "T").transform.position, next.transform.position) < 0.5f);
+		}
 	}
 
 	[Fact]
@@ -128,7 +126,7 @@ public class ForestTests
 		GameObject dog = Play.Find("Dog"), cam = Play.Find("DogCam");
 		Play.Frames(70);
 		Assert.True(Time.timeScale == 0.2f && cam.activeSelf);
-		Arrive();
+		Play.Arrive(5);
 		Assert.True(Time.timeScale == 1 && !cam.activeSelf && dog.audio.enabled);
 		ShootAt(dog, Scenes.CP(5) + Far);
 		Assert.True(Play.Find("DogArrow").activeSelf);
@@ -147,7 +145,7 @@ public class ForestTests
 	{
 		Campaign(5);
 		GameObject dog = Play.Find("Dog");
-		Play.Wait(25, () => Player.activeSelf);
+		Play.Arrive(5);
 		Player.transform.position = dog.transform.position;
 		Play.Frames(3);
 		Assert.True(dog.animation.IsPlaying("Jump High"));
@@ -164,7 +162,7 @@ public class ForestTests
 		Play.Frames(1);
 		AudioSource voice = Play.Find("HorseRider1").audio;
 		Assert.True(voice.enabled && voice.clip.name == "horsVoice");
-		Arrive();
+		Play.Arrive(4);
 		for (int n = 0; n < 6; n++)
 		{
 			Assert.False(groups[n + 1].activeSelf);
@@ -202,7 +200,7 @@ public class ForestTests
 		Assert.Equal(0, Play.Find("ArrowFire").particleSystem.startSize);
 		Assert.False(Play.Find("firedObject1").activeSelf);
 		Campaign(5);
-		Play.Wait(25, () => Player.activeSelf);
+		Play.Arrive(5);
 		Play.Frames(1);
 		Assert.Equal(0.3f, Play.Find("ArrowFire").particleSystem.startSize);
 		ParticleSystem fire = Play.Find("firedObject1").particleSystem;

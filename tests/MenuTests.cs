@@ -117,7 +117,8 @@ public class MenuTests
 		Assert.DoesNotContain(Engine.objects, o => o.name == "Dirt(Clone)");
 		Assert.Equal(stagAt, stag.transform.position);
 		Play.Frames(30);
-		Assert.Equal(Play.Find("DirtPos").transform.position, Play.Find("Dirt(Clone)").transform.position);
+		Vector3 dust = Play.Find("Dirt(Clone)").transform.position - Play.Find("DirtPos").transform.position;
+		Assert.True(dust.y > 0 && dust.x == 0 && dust.z == 0);   // it rises
 		Assert.True(Play.Heard("sound fallsound"));
 		Assert.NotEqual(stagAt, stag.transform.position);
 		Assert.NotEqual(wolfAt, wolf.transform.position);

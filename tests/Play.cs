@@ -41,6 +41,12 @@ static class Play
 		Frames(2);
 	}
 
+	// Waits through the fly-over until the archer stands at the checkpoint, drawing.
+	public static void Arrive(int checkpoint)
+	{
+		Wait(25, () => Find("ArcherPlayer").activeInHierarchy && Find("Player").transform.position == Scenes.CP(checkpoint));
+	}
+
 	// Waits for the full draw, lets aim act, then touches the fire button for a frame; the frames after resolve the shot.
 	public static void Shoot(Action aim = null)
 	{
@@ -50,6 +56,20 @@ static class Play
 		Engine.Frame();
 		Input.Untouch();
 		Engine.Run(2);
+	}
+
+	// Turns the archer with the touchpad (at mid height, which leaves the view level) until his aim passes through the target.
+	public static void Aim(GameObject target)
+	{
+		Transform view = Camera.main.transform;
+		for (int i = 0; i < 300; i++)
+		{
+			float off = Vector3.Dot((target.transform.position - view.position).normalized, view.right);
+			if (Mathf.Abs(off) < 0.005f) break;
+			Input.Touch((0.7f + Mathf.Clamp(6 * off, -0.3f, 0.3f)) * Screen.width, 0.45f * Screen.height);
+			Engine.Frame();
+		}
+		Input.Untouch();
 	}
 
 	public static void Until(Func<bool> done)

@@ -15,7 +15,7 @@ public class BowArrow : MonoBehaviour
 	}
 
 	public virtual void  Update (){
-				if (animation.IsPlaying("ARCH_Dying"))
+				if (animation.IsPlaying("ARCH_Dying") || controller.MAX_HEALTH <= 0)
 					return;
 
 				transform.rotation = Quaternion.LookRotation(player.position - transform.position);
