@@ -22,10 +22,25 @@ public class CampaignTests
 		GameObject second = Play.Find("EnemyArcher2b");
 		Assert.False(second.GetComponent<BowArrow>().enabled || Play.Find("bow2").activeSelf);
 		Play.Shoot();
-		Play.Frames(1);
 		Assert.True(Play.Find("EnemyArcher1a").animation.IsPlaying("ARCH_Dying"));
 		Assert.True(second.GetComponent<BowArrow>().enabled && Play.Find("bow2").activeSelf);
 		Assert.False(second.GetComponent<EnemyNormal2>().enabled);
+	}
+
+	[Fact]
+	public void AFirstArrowIntoEmptyAirStillLetsTheNextTurnTheEnemiesHostile()
+	{
+		Play.Campaign(1);
+		Play.Press("7");
+		Play.Shoot(() =>
+		{
+			Input.Touch(Screen.width, 0.45f * Screen.height);   // a quarter turn right, where nothing stands
+			Play.Frames(63);
+		});
+		Assert.Null(FireButton.hit.collider);
+		Play.Shoot(() => Play.Aim(Play.Find("EnemyArcher1a")));
+		Assert.True(Play.Find("EnemyArcher2b").GetComponent<BowArrow>().enabled && Play.Find("bow2").activeSelf);
+		Assert.False(controller.check);
 	}
 
 	[Fact]
@@ -95,9 +110,14 @@ public class CampaignTests
 		Play.Press("7");
 		Application.platform = RuntimePlatform.WindowsEditor;
 		Transform player = Play.Find("Player").transform;
+		Animation archer = Play.Find("ArcherPlayer").animation;
 		Input.SetAxis("Horizontal", -1);
 		Play.Frames(30);
-		Assert.True(player.position.x < -0.5f && Play.Find("ArcherPlayer").animation.IsPlaying("strafeLBow"));
+		Assert.True(player.position.x < -0.5f && archer.IsPlaying("strafeRBow") && !archer.IsPlaying("strafeLBow"));
+		Input.SetAxis("Horizontal", 1);   // as the joystick pushed right
+		float x = player.position.x;
+		Play.Frames(15);
+		Assert.True(player.position.x > x && archer.IsPlaying("strafeLBow") && !archer.IsPlaying("strafeRBow"));
 		Input.SetAxis("Horizontal", 0);
 		Input.SetAxis("Vertical", 1);
 		Play.Frames(30);
@@ -276,12 +296,12 @@ public class CampaignTests
 	}
 
 	[Fact]
-	public void EscapePausesAndResumesAndRestartBringsBackTheCheckpointEnemies()
+	public void EscapePausesAndResumesAndRestartAfterOneArrowBringsBackTheCheckpointEnemies()
 	{
 		Play.Campaign(1);
 		Play.Press("7");
-		Play.Frames(60);
-		Assert.False(Play.Find("EnemyArcher1a").animation.IsPlaying("ARCH_talking"));
+		Play.Shoot();
+		Assert.True(Play.Find("EnemyArcher1a").animation.IsPlaying("ARCH_Dying"));
 		Play.Key(KeyCode.Escape);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.True(Play.Drawn("pausetex"));
@@ -292,6 +312,7 @@ public class CampaignTests
 		Play.Press("1");
 		Play.Frames(2);
 		Assert.True(Play.Find("EnemyArcher1a").animation.IsPlaying("ARCH_talking"));
+		Assert.False(Play.Find("EnemyArcher2b").GetComponent<BowArrow>().enabled);
 		Assert.False(Play.Find("ArcherDummy").activeSelf);
 		Assert.Equal(1, Engine.objects.Count(o => o.name == "FirstCP(Clone)"));
 		Play.Key(KeyCode.Escape);

@@ -6,10 +6,10 @@ public class ShootingTests
 	static Animation Archer { get { return Play.Find("ArcherPlayer").animation; } }
 	static bool AtFullDraw() { return Archer.IsPlaying("shoot") && Archer["shoot"].speed == 0; }
 
-	// As a player: Practice, then 50 m ("13"), 100 m ("14") or the moving target ("15"), unlocked by that pref.
-	static void Practice(string unlocked, string choice)
+	// As a player with the three modes unlocked: Practice, then 50 m ("13"), 100 m ("14") or the moving target ("15").
+	static void Practice(string choice)
 	{
-		Play.Start(1, unlocked + "=true");
+		Play.Start(1, "50m=true", "100m=true", "move=true");
 		Play.Press("0");
 		Play.Frames(1);
 		Play.Press(choice);
@@ -33,7 +33,7 @@ public class ShootingTests
 	[Fact]
 	public void FiftyMetrePracticeCountsHitsAndEightCompleteItUnlockingLevel2()
 	{
-		Practice("50m", "13");
+		Practice("13");
 		Assert.True(Play.Find("Target1").activeSelf);
 		Assert.False(Play.Find("Target2").activeSelf || Play.Find("Target3").activeSelf);
 		Hud("10/10", "0/0");
@@ -41,8 +41,9 @@ public class ShootingTests
 		Hud("9/10", "1/1");
 		for (int i = 0; i < 7; i++) Play.Shoot();
 		Hud("2/10", "8/8");
-		Assert.Equal("true", Play.Pref("LEVEL2"));
+		Assert.Equal("true", Play.Pref("LEVEL2"));   // the mode played, not every mode unlocked
 		Assert.Equal("false", Play.Pref("LEVEL3"));
+		Assert.Equal("false", Play.Pref("LEVEL4"));
 		Play.Frames(62);
 		Assert.True(Play.Drawn("practiceCompleteText"));
 		Play.Press("4");   // Restart
@@ -55,7 +56,7 @@ public class ShootingTests
 	[Fact]
 	public void ArcherDrawsAndHoldsTheDrawTLoosesOneArrowAndHoldingYLetsTheDrawDown()
 	{
-		Practice("50m", "13");
+		Practice("13");
 		Application.platform = RuntimePlatform.WindowsEditor;
 		Play.Until(AtFullDraw);
 		float full = Archer["shoot"].normalizedTime;
@@ -75,7 +76,7 @@ public class ShootingTests
 	[Fact]
 	public void SniperButtonZoomsInAndOutAndCheckpointFiveIsAlwaysZoomed()
 	{
-		Practice("50m", "13");
+		Practice("13");
 		Play.Until(AtFullDraw);
 		Camera view = Camera.main;
 		Play.Press(Engine.gui.Find(c => c.texture == "texSnipper"));
@@ -98,7 +99,7 @@ public class ShootingTests
 	[Fact]
 	public void PracticeFailsWhenTheArrowsRunOutBelowSevenHitsNotAtSeven()
 	{
-		Practice("50m", "13");
+		Practice("13");
 		Turn(0.9f);   // the aim off the target: the last arrows miss
 		// the last arrow with 7 hits, then with 6 (nine shots of play each)
 		GameController.arrowHitted = 7;
@@ -123,7 +124,7 @@ public class ShootingTests
 	[Fact]
 	public void AnArrowCountsAHitOnlyWhenTheAimIsOnTheTarget()
 	{
-		Practice("50m", "13");
+		Practice("13");
 		Turn(0.9f);
 		Play.Shoot();
 		Hud("9/10", "0/1");
@@ -135,7 +136,7 @@ public class ShootingTests
 	[Fact]
 	public void HundredMetreAndMovingPracticesStandAtTheirPointAndUnlockLevels3And4()
 	{
-		Practice("100m", "14");
+		Practice("14");
 		Assert.Equal(Play.Find("ArcherPoint2").transform.position, Play.Find("Player").transform.position);
 		Assert.True(Play.Find("Target2").activeSelf);
 		Assert.False(Play.Find("Target3").activeSelf);
@@ -144,7 +145,7 @@ public class ShootingTests
 		Assert.Equal("true", Play.Pref("LEVEL3"));
 		Assert.Equal("false", Play.Pref("LEVEL2"));
 
-		Practice("move", "15");
+		Practice("15");
 		Assert.Equal(Play.Find("ArcherPoint3").transform.position, Play.Find("Player").transform.position);
 		Transform target = Play.Find("Target3").transform;
 		float x = target.position.x;
@@ -153,5 +154,6 @@ public class ShootingTests
 		Assert.NotEqual(x, target.position.x);
 		Assert.Equal("true", Play.Pref("LEVEL4"));
 		Assert.Equal("false", Play.Pref("LEVEL3"));
+		Assert.Equal("false", Play.Pref("LEVEL2"));
 	}
 }

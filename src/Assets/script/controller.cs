@@ -63,7 +63,7 @@ public class controller : MonoBehaviour
 			if(PlayerPrefs.GetString("MusicOn")=="False")
 				ArcherDummy.GetComponent<AudioSource>().enabled = false;
 
-			if (GameObject.Find("ArcherPlayer") != null && FireButton.Playerhealth == 11 && checkPoint == 1 && check == true) 
+			if (GameObject.Find("ArcherPlayer") != null && FireButton.Playerhealth == 11 && checkPoint == 1 && check == true && !isFly) 
 			{		
 				GameObject.Find ("EnemyArcher1a").GetComponent<EnemyNormal1>().enabled = false;
 				GameObject.Find ("EnemyArcher1a").GetComponent<BowArrow>().enabled = true;
@@ -83,7 +83,7 @@ public class controller : MonoBehaviour
 				GameObject.Find ("EnemyArcher5e").GetComponent<EnemyNormal5>().enabled = false;	
 				GameObject.Find ("EnemyArcher5e").GetComponent<PatrolBehaviornew>().enabled = true;
 
-				if(FireButton.hit.collider.tag == "EnemyArcher1")
+				if(FireButton.hit.collider != null && FireButton.hit.collider.tag == "EnemyArcher1")
 					FireButton.hit.collider.gameObject.GetComponent<PatrolBehaviornew>().enabled = false;
 
 				bow2.SetActive(true);

@@ -417,17 +417,17 @@ public class GameController : MonoBehaviour
                 GUI.Label(new Rect(SW * .07f, SH * 0.07f, SH * 0.25f, SH * 0.25f), totalArrows + "/10", guiSkin.customStyles[9]);
                 GUI.Label(new Rect(SW * .09f, SH * 0.16f, SH * 0.25f, SH * 0.25f), "" + arrowHitted + "/" + (10 - totalArrows), guiSkin.customStyles[9]);
 
-                if (arrowHitted == 8 && PlayerPrefs.GetString("50m") == "true")
+                if (arrowHitted == 8 && PlayerPrefs.GetString("fifty") == "yes")
                 {
                     PlayerPrefs.SetString("LEVEL2", "true");
                     PlayerPrefs.Save();
                 }
-                if (arrowHitted == 8 && PlayerPrefs.GetString("100m") == "true")
+                if (arrowHitted == 8 && PlayerPrefs.GetString("hundred") == "yes")
                 {
                     PlayerPrefs.SetString("LEVEL3", "true");
                     PlayerPrefs.Save();
                 }
-                if (arrowHitted == 8 && PlayerPrefs.GetString("move") == "true")
+                if (arrowHitted == 8 && PlayerPrefs.GetString("mov") == "yes")
                 {
                     PlayerPrefs.SetString("LEVEL4", "true");
                     PlayerPrefs.Save();

@@ -460,7 +460,7 @@ public class PlayerRelativeControl : MonoBehaviour
 							walksound();
 					}
 				}	
-				if(moveJoystick.position.x > 0 || Input.GetAxis("Horizontal")!=0 || isLeft == true ){
+				if(moveJoystick.position.x > 0 || Input.GetAxis("Horizontal")>0 || isLeft == true ){
 					FireButton.controller1=true;
 					camAdjust  = true;
 					if(FireButton.enableHorse==false){
