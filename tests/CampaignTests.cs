@@ -282,7 +282,6 @@ public class CampaignTests
 		Play.Campaign(1);
 		Play.Press("7");
 		Play.Shoot();
-		Play.Shoot();
 		for (int i = 0; i < 900 && controller.MAX_HEALTH > 0; i++) Engine.Frame();
 		GameObject[] flying = Engine.objects.Where(o => o.name == "EnemyArrow(Clone)").ToArray();
 		for (int i = 0; i < 90 && Time.timeScale > 0; i++) Engine.Frame();
