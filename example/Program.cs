@@ -23,7 +23,7 @@ static class Program
 				if (w[0] == "show" && w.Length > 1) ShowObject(line.Trim().Substring(4).Trim());   // a name may hold spaces
 				else if (!Run(w)) Console.Error.WriteLine("unknown command: " + line.Trim());
 			}
-			catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
+			catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException || e is OverflowException)
 			{
 				Console.Error.WriteLine("bad command: " + line.Trim());
 			}

@@ -272,7 +272,7 @@ public static class Scenes
 		// the horse wave: groups of riders one after the other, then the archer gets off his horse
 		GameObject wave = Speaker(Obj("HorseWave", cp4));
 		EnemyWaypointsActivation waves = Add<EnemyWaypointsActivation>(wave);
-		waves.EnemyCollection = Enumerable.Range(1, 7).Select(n => Rider(n, wave)).ToArray();
+		waves.EnemyCollection = Enumerable.Range(1, 6).Select(n => Rider(n, wave)).ToArray();
 		GameObject horse = Obj("Horse", cp4, CP(4) + new Vector3(-3, 0, 0));
 		Clips(horse, "horseWalk");
 		GameObject saddle = Obj("horseSaddle", horse);

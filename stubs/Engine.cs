@@ -214,6 +214,11 @@ namespace UnityEngine
 			invokes.RemoveAll(i => i.target == target && (name == null || i.name == name));
 		}
 
+		internal static bool IsInvoking(MonoBehaviour target, string name)
+		{
+			return invokes.Any(i => i.target == target && i.name == name);
+		}
+
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			Coroutine c = new Coroutine { owner = owner, routine = routine };

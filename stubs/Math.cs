@@ -237,6 +237,13 @@ namespace UnityEngine
 		public static float Clamp01(float t) { return Clamp(t, 0, 1); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 
+		// Turns the short way round: the difference is taken within -180 to 180 degrees.
+		public static float LerpAngle(float a, float b, float t)
+		{
+			float delta = ((b - a) % 360 + 540) % 360 - 180;
+			return a + delta * Clamp01(t);
+		}
+
 		public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime)
 		{
 			smoothTime = Math.Max(0.0001f, smoothTime);

@@ -158,7 +158,8 @@ public class CampaignTests
 		Play.Campaign(4, "LEVEL4=true");
 		Play.Wait(25, () => Exists("EnemyArrowEp(Clone)"));
 		Play.Frames(1);
-		Assert.True(Play.Drawn("isDrawTex"));
+		Assert.False(Play.Drawn("isDrawTex"));   // the view is clear while it flies
+		Play.Until(() => Play.Drawn("isDrawTex"));   // it breaks at the camera
 		Play.Until(() => controller.MAX_HEALTH < 1000);
 		Assert.InRange(controller.MAX_HEALTH, 990f, 999f);
 	}

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -157,24 +159,30 @@ public class ForestTests
 	public void HorseWaveSendsGroupsOneAfterAnotherThenTheArcherDismounts()
 	{
 		Campaign(4);
-		GameObject[] groups = Enumerable.Range(1, 7).Select(n => Play.Find("EnemyGroup" + n)).ToArray();
+		GameObject[] groups = Enumerable.Range(1, 6).Select(n => Play.Find("EnemyGroup" + n)).ToArray();
+		TextWriter console = Console.Error;
+		StringWriter errors = new StringWriter();
+		Console.SetError(errors);
 		Play.Wait(25, () => groups[0].activeSelf);
 		Play.Frames(1);
 		AudioSource voice = Play.Find("HorseRider1").audio;
 		Assert.True(voice.enabled && voice.clip.name == "horsVoice");
 		Play.Arrive(4);
-		for (int n = 0; n < 6; n++)
+		for (int n = 1; n < 6; n++)
 		{
-			Assert.False(groups[n + 1].activeSelf);
-			ShootAt(Play.Find("HorseRider" + (n + 1)), Scenes.CP(4) + Far);
+			Assert.False(groups[n].activeSelf);
+			ShootAt(Play.Find("HorseRider" + n), Scenes.CP(4) + Far);
 			Play.Frames(1);
-			Assert.True(groups[n + 1].activeSelf);
+			Assert.True(groups[n].activeSelf);
 		}
-		Play.Frames(2);
+		ShootAt(Play.Find("HorseRider6"), Scenes.CP(4) + Far);
+		Play.Frames(3);
 		Assert.True(Play.Find("ArcherPlayer").animation.IsPlaying("archerHorseGetOff"));
 		Play.Frames(30);
+		Console.SetError(console);
 		Assert.True(Play.Find("Horse").GetComponent<PatrolBehaviorNext>().enabled);
-		Assert.True(Play.Heard("sound playerJump"));
+		Assert.Equal(1, Engine.events.Count(e => e == "sound playerJump"));   // the last group cleared once, not each frame
+		Assert.DoesNotContain("EnemyWaypointsActivation", errors.ToString());
 	}
 
 	[Fact]
@@ -191,6 +199,9 @@ public class ForestTests
 		Assert.True(cam.position.y > 4.5f && cam.position.y < 5);
 		Assert.True(Vector3.Dot(cam.forward, (target.position - cam.position).normalized) > 0.99f);
 		Assert.True(cam.camera.fieldOfView < 55);
+		target.eulerAngles = new Vector3(0, 350, 0);   // a heading across north: the camera turns the short way
+		Play.Frames(30);
+		Assert.InRange(cam.eulerAngles.y, 350f, 360f);
 	}
 
 	[Fact]

@@ -252,6 +252,7 @@ public class MainMenu : MonoBehaviour
                 if (!Levels) isQuit = !isQuit; else
                 {
                     Levels = false; Time.timeScale = 1;
+                    AdsManager.ShowBanner();
                 }
 
 		//updating the music when they are changed every update
@@ -389,7 +390,7 @@ public class MainMenu : MonoBehaviour
 					{
 						if (GUI.Button(rectSound, string.Empty, mySkin.customStyles[4]))
 						{
-							audio.PlayOneShot(buttonClick, 2);
+							audio.enabled = true;
 							PlayerPrefs.SetString("MusicOn", "True"); PlayerPrefs.Save();
 							PlayerPrefs.SetString("SoundOn", "True"); PlayerPrefs.Save();
 							audio.PlayOneShot(buttonClick, 2);

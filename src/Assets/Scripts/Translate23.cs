@@ -12,13 +12,14 @@ public class Translate23 : MonoBehaviour {
 	}
 
 	public virtual void Update () {
-	
+		if (this.gameObject.animation.IsPlaying("ARCH_Dying"))
+			return;
 		
-		if (isLeft){
+		if (isLeft&&Time.timeScale==1){
 			transform.Translate(0.008f,0,0.015f);
 			animation.CrossFade("ARCH_moving_left:",0.2F,PlayMode.StopAll);
 		}
-		if (isRight) {
+		if (isRight&&Time.timeScale==1) {
 			transform.Translate(-0.008f,0,-0.015f);
 			animation.CrossFade("ARCH_moving_right",0.2F,PlayMode.StopAll);
 		}

@@ -18,8 +18,9 @@ public AudioClip horsWalkSound;
 	(GetComponent(typeof(AudioSource)) as AudioSource).enabled =true;
 	 gameObject.audio.clip=horsVoice;
 		}
-	
+		else (GetComponent(typeof(AudioSource)) as AudioSource).enabled =false;
 
 		}
+		else (GetComponent(typeof(AudioSource)) as AudioSource).enabled =false;
 	}
 }

@@ -109,13 +109,13 @@ public class GameController : MonoBehaviour
 
     public GameController()
     {
-        SW = Screen.width;
-        SH = Screen.height;
         isPauseAds = true;
     }
 
     public virtual void Start()
     {
+        SW = Screen.width;
+        SH = Screen.height;
 
 
         arrowHitted = 0;
@@ -186,6 +186,7 @@ public class GameController : MonoBehaviour
         onDeath = false;
         isPause = false;
         score = 0;
+        bestScore = PlayerPrefs.GetInt("bestScore");
 
         btnHealthWidth = (int)(SH * 0.45f);
         btnHealthHeight = (int)(SH * 0.08f);

@@ -11,6 +11,7 @@ public virtual 	void  Start(){
 	
 public virtual 	void OnDrawGizmos()
 	{
+		lastWayPoint = gameObject.transform.position;
 		Component[] waypoints = gameObject.GetComponentsInChildren(typeof(Transform));
 		foreach (Transform childPoint in waypoints)
 		{

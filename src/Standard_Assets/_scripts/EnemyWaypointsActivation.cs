@@ -30,6 +30,7 @@ public virtual 	void Update() {
 		EnemyCollectionActive = EnemyCollectionActive+1;
 		
 		
+		if( EnemyCollectionActive<6 )
 		EnemyCollection[EnemyCollectionActive].SetActive(true);
 		print(EnemyCollectionActive);
 		}
@@ -39,8 +40,10 @@ public virtual 	void Update() {
 		player.parent = cameraPivotParent;
 		player.animation["archerHorseGetOff"].wrapMode=WrapMode.Once;
 		player.animation.CrossFade("archerHorseGetOff",0.5f,PlayMode.StopAll);
+		if(!IsInvoking("DisableScript")){
 		Invoke("JumpAudio",0.5f);
 		Invoke("DisableScript",1);
+		}
 	}
 		
 	}

@@ -61,6 +61,8 @@ public virtual 	void  Start()
 	
 public virtual 	void  Update()
 	{
+		if(isDraw)
+			return;
 		velocity = transform.right * -10;
 		
 		transform.position += velocity * Time.deltaTime;
@@ -83,6 +85,7 @@ public virtual 	void  Update()
 	
 public  virtual void OnGUI()
 	{
+				if(isDraw)
 				GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),isDrawTex);
 			
 }
@@ -92,6 +95,7 @@ public virtual 	void Broken(){
 		
 		gameObject.rigidbody.useGravity = true;
 		isDraw = true ;
+		enabled = true;
 	}
 	
 public virtual 	void  OnCollisionEnter( Collision other  )

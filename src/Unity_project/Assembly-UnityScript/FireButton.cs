@@ -713,7 +713,7 @@ public partial class FireButton : MonoBehaviour
 				{
 					GameObject.Find("ArcherPlayer").animation[tempStandingAnim.name].normalizedTime = 0f;
 				}
-				if (GameObject.Find("ArcherPlayer").animation[tempStandingAnim.name].normalizedTime > 0.4375f && GameObject.Find("ArcherPlayer").animation[attackPlayerWithBowAnim.name].normalizedTime < 0.74f)
+				if (GameObject.Find("ArcherPlayer").animation[tempStandingAnim.name].normalizedTime > 0.4375f && GameObject.Find("ArcherPlayer").animation[tempStandingAnim.name].normalizedTime < 0.74f)
 				{
 					stickToScript.disabled = false;
 				}
