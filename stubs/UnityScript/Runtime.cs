@@ -1,4 +1,4 @@
-// Stand-in for UnityScript's runtime (Boo.Lang.dll, UnityScript.Lang.dll), which the decompiled FireButton calls.
+// Stand-in for UnityScript's runtime (Boo.Lang.dll, UnityScript.Lang.dll), which FireButton calls.
 using System;
 using System.Collections;
 
