@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 [RequireComponent(typeof(GUITexture))]
@@ -382,20 +380,20 @@ public partial class FireButton : MonoBehaviour
 		jump = false;
 		playIdleNow = true;
 		startFireSound = true;
-		rectFire = new Rect((float)Screen.width * 0.8f, (float)Screen.height * 0.03f, (float)Screen.width * 0.15f, (float)Screen.width * 0.15f);
-		rectJump = new Rect((float)Screen.width * 0.85f, (float)Screen.height * 0.25f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f);
-		rectWeapon = new Rect((float)Screen.width * 0.8f, (float)Screen.height * 0.65f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f);
+		rectFire = new Rect(Screen.width * 0.8f, Screen.height * 0.03f, Screen.width * 0.15f, Screen.width * 0.15f);
+		rectJump = new Rect(Screen.width * 0.85f, Screen.height * 0.25f, Screen.width * 0.1f, Screen.width * 0.1f);
+		rectWeapon = new Rect(Screen.width * 0.8f, Screen.height * 0.65f, Screen.width * 0.1f, Screen.width * 0.1f);
 		Rect pixelInset = base.guiTexture.pixelInset;
-		pixelInset.x = (float)Screen.width * 0.8f;
+		pixelInset.x = Screen.width * 0.8f;
 		base.guiTexture.pixelInset = pixelInset;
 		pixelInset = base.guiTexture.pixelInset;
-		pixelInset.y = (float)Screen.height * 0.1f;
+		pixelInset.y = Screen.height * 0.1f;
 		base.guiTexture.pixelInset = pixelInset;
 		pixelInset = base.guiTexture.pixelInset;
-		pixelInset.width = (float)Screen.width * 0.1f;
+		pixelInset.width = Screen.width * 0.1f;
 		base.guiTexture.pixelInset = pixelInset;
 		pixelInset = base.guiTexture.pixelInset;
-		pixelInset.height = (float)Screen.width * 0.1f;
+		pixelInset.height = Screen.width * 0.1f;
 		base.guiTexture.pixelInset = pixelInset;
 		GameObject.Find("ArcherPlayer").animation[attackPlayerWithoutWeaponAnim1.name].layer = 27;
 		GameObject.Find("ArcherPlayer").animation[attackPlayerWithoutWeaponAnim2.name].layer = 28;
@@ -436,21 +434,13 @@ public partial class FireButton : MonoBehaviour
 		if (control && GameObject.Find("ArcherPlayer").animation[tempStandingAnim.name].normalizedTime == 0f)
 		{
 			ShootAnim = false;
-			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(animcheck);
-			while (enumerator.MoveNext())
+			foreach (AnimationState animationState in animcheck)
 			{
-				object current = enumerator.Current;
-				if (!(current is AnimationState))
-				{
-					current = RuntimeServices.Coerce(current, typeof(AnimationState));
-				}
-				AnimationState animationState = (AnimationState)current;
 				if (animationState.name != "shoot")
 				{
 					continue;
 				}
 				animationState.speed = 1f;
-				UnityRuntimeServices.Update(enumerator, animationState);
 				SS4Cam = 1;
 				control = false;
 			}
@@ -482,10 +472,10 @@ public partial class FireButton : MonoBehaviour
 		}
 		player1 = GameObject.Find("RayPoint").transform.position;
 		ray1 = Camera.main.ViewportPointToRay(new Vector3(0.5f, 0.5f, 0f));
-		Vector3 vector = hit1.point - player1;
-		Vector3 vector2 = Vector3.Reflect(vector, hit1.normal);
+		Vector3 incomingVec = hit1.point - player1;
+		Vector3 reflectVec = Vector3.Reflect(incomingVec, hit1.normal);
 		Debug.DrawLine(player1, hit1.point, Color.green);
-		Debug.DrawRay(hit1.point, vector2, Color.red);
+		Debug.DrawRay(hit1.point, reflectVec, Color.red);
 		Physics.Raycast(ray1, out hit1);
 		if (ShootAnim)
 		{
@@ -512,8 +502,7 @@ public partial class FireButton : MonoBehaviour
 			}
 			invers = false;
 		}
-		RuntimePlatform platform = Application.platform;
-		if (platform == RuntimePlatform.WindowsEditor)
+		if (Application.platform == RuntimePlatform.WindowsEditor)
 		{
 			if (Input.GetKey(KeyCode.LeftControl) || ShootAnim)
 			{
@@ -593,8 +582,8 @@ public partial class FireButton : MonoBehaviour
 				}
 			}
 		}
-		float x = (float)Screen.width / native_width;
-		float y = (float)Screen.height / native_height;
+		float x = Screen.width / native_width;
+		float y = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(x, y, 1f));
 	}
 
@@ -703,10 +692,10 @@ public partial class FireButton : MonoBehaviour
 		isShooting = true;
 		if (isShooting)
 		{
-			Vector3 position = default(Vector3);
-			Vector3 localPosition = default(Vector3);
-			Quaternion rotation = default(Quaternion);
-			Quaternion localRotation = default(Quaternion);
+			Vector3 quiverPosition = default(Vector3);
+			Vector3 handPosition = default(Vector3);
+			Quaternion quiverRotation = default(Quaternion);
+			Quaternion handRotation = default(Quaternion);
 			if (GameObject.Find("ArcherPlayer").animation[tempStandingAnim.name].weight == 1f)
 			{
 				if (GameObject.Find("ArcherPlayer").animation[tempStandingAnim.name].normalizedTime > 1f)
@@ -721,12 +710,8 @@ public partial class FireButton : MonoBehaviour
 				{
 					stickToScript.disabled = true;
 				}
-				position = default(Vector3);
-				localPosition = default(Vector3);
-				rotation = default(Quaternion);
-				localRotation = default(Quaternion);
-				float num3 = 0.12f;
-				if (GameObject.Find("ArcherPlayer").animation[tempStandingAnim.name].normalizedTime > num3)
+				float grabTime = 0.12f;
+				if (GameObject.Find("ArcherPlayer").animation[tempStandingAnim.name].normalizedTime > grabTime)
 				{
 					arrows[currentArrow].transform.parent = quiver;
 					arrows[currentArrow].transform.localPosition = arrowsQuiverPosition[currentArrow];
@@ -735,19 +720,19 @@ public partial class FireButton : MonoBehaviour
 					arrows[currentArrow].transform.localRotation = localRotation2;
 					tempArrowPos = arrowsQuiverPosition[currentArrow];
 					tempArrowRot = arrowsQuiverRotation[currentArrow];
-					position = arrows[currentArrow].transform.position;
-					rotation = arrows[currentArrow].transform.rotation;
+					quiverPosition = arrows[currentArrow].transform.position;
+					quiverRotation = arrows[currentArrow].transform.rotation;
 					arrows[currentArrow].transform.parent = rightHand;
 					arrows[currentArrow].transform.localPosition = new Vector3(-0.19f, 0.04f, 0.05f);
 					localRotation2 = arrows[currentArrow].transform.localRotation;
 					localRotation2.eulerAngles = new Vector3(0f, 4.8f, 269.3f);
 					arrows[currentArrow].transform.localRotation = localRotation2;
-					localPosition = arrows[currentArrow].transform.position;
-					localRotation = arrows[currentArrow].transform.rotation;
-					float num4 = Mathf.Min((GameObject.Find("ArcherPlayer").animation[tempStandingAnim.name].normalizedTime - num3) * 10f, 1f);
-					float num5 = Mathf.Min((GameObject.Find("ArcherPlayer").animation[tempStandingAnim.name].normalizedTime - num3 - 0.09f) * 6f, 1f);
-					arrows[currentArrow].transform.position = Vector3.Lerp(position, localPosition, num4);
-					arrows[currentArrow].transform.rotation = Quaternion.Slerp(rotation, localRotation, num5);
+					handPosition = arrows[currentArrow].transform.position;
+					handRotation = arrows[currentArrow].transform.rotation;
+					float moveBlend = Mathf.Min((GameObject.Find("ArcherPlayer").animation[tempStandingAnim.name].normalizedTime - grabTime) * 10f, 1f);
+					float turnBlend = Mathf.Min((GameObject.Find("ArcherPlayer").animation[tempStandingAnim.name].normalizedTime - grabTime - 0.09f) * 6f, 1f);
+					arrows[currentArrow].transform.position = Vector3.Lerp(quiverPosition, handPosition, moveBlend);
+					arrows[currentArrow].transform.rotation = Quaternion.Slerp(quiverRotation, handRotation, turnBlend);
 					if (GameObject.Find("ArcherPlayer").animation[tempStandingAnim.name].normalizedTime < 0.2f)
 					{
 						arrowGrabbed = true;
@@ -811,70 +796,46 @@ public partial class FireButton : MonoBehaviour
 
 	public virtual void PausePlayAnimation(Animation animcheck)
 	{
-		bool flag = true;
-		bool flag2 = true;
-		float speed = default(float);
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(animcheck);
-		while (enumerator.MoveNext())
+		bool firstShoot = true;
+		foreach (AnimationState animationState in animcheck)
 		{
-			object current = enumerator.Current;
-			if (!(current is AnimationState))
-			{
-				current = RuntimeServices.Coerce(current, typeof(AnimationState));
-			}
-			AnimationState animationState = (AnimationState)current;
 			if (animationState.name != "shoot")
 			{
 				continue;
 			}
-			if (flag2 == flag)
+			if (firstShoot)
 			{
-				speed = animationState.speed;
-				UnityRuntimeServices.Update(enumerator, animationState);
 				animationState.speed = 0f;
-				UnityRuntimeServices.Update(enumerator, animationState);
 				SS4Cam = 0;
 				isZero = true;
 				playIdleNow = false;
 				invers = true;
-				flag2 = false;
+				firstShoot = false;
 			}
 		}
 	}
 
 	public virtual void PausePlayAnimatio(Animation animcheck)
 	{
-		bool flag = true;
-		bool flag2 = true;
-		float speed = default(float);
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(animcheck);
-		while (enumerator.MoveNext())
+		bool firstShoot = true;
+		foreach (AnimationState animationState in animcheck)
 		{
-			object current = enumerator.Current;
-			if (!(current is AnimationState))
-			{
-				current = RuntimeServices.Coerce(current, typeof(AnimationState));
-			}
-			AnimationState animationState = (AnimationState)current;
 			if (animationState.name != "shoot")
 			{
 				continue;
 			}
-			if (flag2 == flag)
+			if (firstShoot)
 			{
 				Playerhealth--;
 				GameController.totalArrows--;
-				speed = animationState.speed;
-				UnityRuntimeServices.Update(enumerator, animationState);
 				animationState.speed = 1f;
-				UnityRuntimeServices.Update(enumerator, animationState);
 				SS4Cam = 1;
 				isZero = false;
 				general = true;
 				Invoke("generalfalse", 1f);
 				PlayerPrefs.SetString("General", "true");
 				PlayerPrefs.Save();
-				flag2 = false;
+				firstShoot = false;
 			}
 			playIdleNow = true;
 		}
@@ -882,33 +843,21 @@ public partial class FireButton : MonoBehaviour
 
 	public virtual void ReverseAnimation(Animation animcheck)
 	{
-		bool flag = true;
-		bool flag2 = true;
-		float speed = default(float);
+		bool firstShoot = true;
 		stickToScript.disabled = true;
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(animcheck);
-		while (enumerator.MoveNext())
+		foreach (AnimationState animationState in animcheck)
 		{
-			object current = enumerator.Current;
-			if (!(current is AnimationState))
-			{
-				current = RuntimeServices.Coerce(current, typeof(AnimationState));
-			}
-			AnimationState animationState = (AnimationState)current;
 			if (animationState.name != "shoot")
 			{
 				continue;
 			}
-			if (flag2 == flag)
+			if (firstShoot)
 			{
-				speed = animationState.speed;
-				UnityRuntimeServices.Update(enumerator, animationState);
 				animationState.speed = -1f;
-				UnityRuntimeServices.Update(enumerator, animationState);
 				SS4Cam = -1;
 				Invoke("zoomin", 1f);
 				Invoke("generalfalse", 0.5f);
-				flag2 = false;
+				firstShoot = false;
 				playIdleNow = true;
 			}
 		}
