@@ -23,10 +23,10 @@ public class MainMenu : MonoBehaviour
     public Texture myImage, myImage2, myImag3, myImag4, myImag5, myImag6, leftArrow, rightArrow;
     public float vertical1, vertical2, vertical3, vertical4, vertical5, vertical6;
 
-    float x = 0.1f;
-    float y = 0.1f;
-    float w = 0.1f;
-    float h = 0.6f;
+    float enterWidth = 0.1f;
+    float enterHeight = 0.1f;
+    float enterLeft = 0.1f;
+    float enterTop = 0.6f;
     [NonSerialized]
     public static int count;
 
@@ -238,13 +238,13 @@ public class MainMenu : MonoBehaviour
         {
             if (ishunt)
             {
-                x = x + 0.0005f;
-                y = y + 0.0005f;
+                enterWidth = enterWidth + 0.0005f;
+                enterHeight = enterHeight + 0.0005f;
             }
             else
             {
-                x = x - 0.0005f;
-                y = y - 0.0005f;
+                enterWidth = enterWidth - 0.0005f;
+                enterHeight = enterHeight - 0.0005f;
             }
         }
         if (Input.GetKeyDown(KeyCode.Escape))
@@ -345,7 +345,7 @@ public class MainMenu : MonoBehaviour
                     }
                     if (otherbuttons)
                     {
-                        if (GUI.Button(new Rect(SW * w, SH * h, SW * x, SW * y), Enterbtn, mySkin.customStyles[0]))
+                        if (GUI.Button(new Rect(SW * enterLeft, SH * enterTop, SW * enterWidth, SW * enterHeight), Enterbtn, mySkin.customStyles[0]))
                         {
                             if (PlayerPrefs.GetString("MusicOn") == "True") audio.PlayOneShot(buttonClick, 2);
                             isPractice = true;
