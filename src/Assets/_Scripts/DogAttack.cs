@@ -36,8 +36,7 @@ public class DogAttack : MonoBehaviour {
 			 if(controller.MAX_HEALTH>0)
 			if(PlayerPrefs.GetString("MusicOn")=="True")
 			 audio.PlayOneShot(arrowHitPlayer, 0.5f);
-			 GameObject bloodStain = null;
-    	bloodStain = Instantiate(bloodPrefab,GameObject.Find("ArcherPlayer").transform.position + new Vector3(0,1,0), GameObject.Find("ArcherPlayer").transform.rotation) as GameObject;
+    	Instantiate(bloodPrefab,GameObject.Find("ArcherPlayer").transform.position + new Vector3(0,1,0), GameObject.Find("ArcherPlayer").transform.rotation);
     	Invoke("playerHitFalse",0.9f);
 	controller.MAX_HEALTH=-1;
 		if(controller.MAX_HEALTH<=0)

@@ -156,7 +156,7 @@ public virtual 	void  Attack(){
 			arrowPrefab = Instantiate(arrowEnemyPrefab, arrowEnemy.transform.position, arrowEnemy.transform.rotation) as GameObject;
 			isAim = false;
 			}else{
-			GameObject projectile3 = Instantiate(arrowEnemyPrefab, arrowEnemy.transform.position, arrowEnemy.transform.rotation*Quaternion.AngleAxis(3, Vector3.up) ) as GameObject;
+			Instantiate(arrowEnemyPrefab, arrowEnemy.transform.position, arrowEnemy.transform.rotation*Quaternion.AngleAxis(3, Vector3.up) );
 			isAim = true;
 			}
 			fireBow = false;
@@ -222,95 +222,95 @@ public virtual 	void  fireBowTrue(){
 		if(gameObject.name=="EnemyArcher1a"){
 		Translate1 EnemyArcher1a = (Translate1)gameObject.GetComponent(typeof(Translate1));
 		EnemyArcher1a.enabled = true;
-		ArcherEnemyAI EnemyArcher7 = (ArcherEnemyAI)gameObject.GetComponent(typeof(ArcherEnemyAI));
-		EnemyArcher7.enabled = false;
+		ArcherEnemyAI archerAI = (ArcherEnemyAI)gameObject.GetComponent(typeof(ArcherEnemyAI));
+		archerAI.enabled = false;
 		} 
 		if(gameObject.name=="EnemyArcher3c"){
 			Translate3 EnemyArcher3c = (Translate3)gameObject.GetComponent(typeof(Translate3));
 			EnemyArcher3c.enabled = true;
-			ArcherEnemyAI EnemyArcher7 = (ArcherEnemyAI)gameObject.GetComponent(typeof(ArcherEnemyAI));
-			EnemyArcher7.enabled = false;
+			ArcherEnemyAI archerAI = (ArcherEnemyAI)gameObject.GetComponent(typeof(ArcherEnemyAI));
+			archerAI.enabled = false;
 		}
 		if(gameObject.name=="EnemyArcher4d"){	
 			Translate4 EnemyArcher4d = (Translate4)gameObject.GetComponent(typeof(Translate4));
 			EnemyArcher4d.enabled = true;
-			ArcherEnemyAI EnemyArcher7 = (ArcherEnemyAI)gameObject.GetComponent(typeof(ArcherEnemyAI));
-			EnemyArcher7.enabled = false;
+			ArcherEnemyAI archerAI = (ArcherEnemyAI)gameObject.GetComponent(typeof(ArcherEnemyAI));
+			archerAI.enabled = false;
 
 		}
 		if(gameObject.name=="EnemyArcher8h"){	
 			Translate8 EnemyArcher8h = (Translate8)gameObject.GetComponent(typeof(Translate8));
 			EnemyArcher8h.enabled = true;
-			ArcherEnemyAI EnemyArcher7 = (ArcherEnemyAI)gameObject.GetComponent(typeof(ArcherEnemyAI));
-			EnemyArcher7.enabled = false;
+			ArcherEnemyAI archerAI = (ArcherEnemyAI)gameObject.GetComponent(typeof(ArcherEnemyAI));
+			archerAI.enabled = false;
 		}
 		if(gameObject.name=="EnemyArcher9i"){	
 			Translate9 EnemyArcher9i = (Translate9)gameObject.GetComponent(typeof(Translate9));
 			EnemyArcher9i.enabled = true;
-			ArcherEnemyAI EnemyArcher7 = (ArcherEnemyAI)gameObject.GetComponent(typeof(ArcherEnemyAI));
-			EnemyArcher7.enabled = false;
+			ArcherEnemyAI archerAI = (ArcherEnemyAI)gameObject.GetComponent(typeof(ArcherEnemyAI));
+			archerAI.enabled = false;
 		}
 		if(gameObject.name=="EnemyArcher1q7"){	
-			Translate17 EnemyArcher10 = (Translate17)gameObject.GetComponent(typeof(Translate17));
-			EnemyArcher10.enabled = true;
-			ArcherEnemyAI EnemyArcher7 = (ArcherEnemyAI)gameObject.GetComponent(typeof(ArcherEnemyAI));
-			EnemyArcher7.enabled = false;
+			Translate17 EnemyArcher1q7 = (Translate17)gameObject.GetComponent(typeof(Translate17));
+			EnemyArcher1q7.enabled = true;
+			ArcherEnemyAI archerAI = (ArcherEnemyAI)gameObject.GetComponent(typeof(ArcherEnemyAI));
+			archerAI.enabled = false;
 		}
 		if(gameObject.name=="EnemyArcher1r8"){	
-			Translate18 EnemyArcher11 = (Translate18)gameObject.GetComponent(typeof(Translate18));
-			EnemyArcher11.enabled = true;
-			ArcherEnemyAI EnemyArcher7 = (ArcherEnemyAI)gameObject.GetComponent(typeof(ArcherEnemyAI));
-			EnemyArcher7.enabled = false;
+			Translate18 EnemyArcher1r8 = (Translate18)gameObject.GetComponent(typeof(Translate18));
+			EnemyArcher1r8.enabled = true;
+			ArcherEnemyAI archerAI = (ArcherEnemyAI)gameObject.GetComponent(typeof(ArcherEnemyAI));
+			archerAI.enabled = false;
 		}
 		if(gameObject.name=="EnemyArcher1s9"){	
-			Translate19 EnemyArcher12 = (Translate19)gameObject.GetComponent(typeof(Translate19));
-			EnemyArcher12.enabled = true;
-			ArcherEnemyAI EnemyArcher7 = (ArcherEnemyAI)gameObject.GetComponent(typeof(ArcherEnemyAI));
-			EnemyArcher7.enabled = false;
+			Translate19 EnemyArcher1s9 = (Translate19)gameObject.GetComponent(typeof(Translate19));
+			EnemyArcher1s9.enabled = true;
+			ArcherEnemyAI archerAI = (ArcherEnemyAI)gameObject.GetComponent(typeof(ArcherEnemyAI));
+			archerAI.enabled = false;
 		}
 		if(gameObject.name=="EnemyArcher6f"){
 			
 		gameObject.animation.Play("ARCH_Run",PlayMode.StopAll);
 		
-		ArcherEnemyAI EnemyArcher7 = (ArcherEnemyAI)gameObject.GetComponent(typeof(ArcherEnemyAI));
-		EnemyArcher7.enabled = false;
+		ArcherEnemyAI archerAI = (ArcherEnemyAI)gameObject.GetComponent(typeof(ArcherEnemyAI));
+		archerAI.enabled = false;
 		
-		PatrolBehaviornew EnemyArcher6f = (PatrolBehaviornew)gameObject.GetComponent(typeof(PatrolBehaviornew));
+		PatrolBehaviornew patrol = (PatrolBehaviornew)gameObject.GetComponent(typeof(PatrolBehaviornew));
 		
-		EnemyArcher6f.enabled = true;
+		patrol.enabled = true;
 		}
 		if(gameObject.name=="EnemyArcher20"){
 			
 		gameObject.animation.Play("ARCH_Run",PlayMode.StopAll);
 		
-		ArcherEnemyAI EnemyArcher7 = (ArcherEnemyAI)gameObject.GetComponent(typeof(ArcherEnemyAI));
-		EnemyArcher7.enabled = false;
+		ArcherEnemyAI archerAI = (ArcherEnemyAI)gameObject.GetComponent(typeof(ArcherEnemyAI));
+		archerAI.enabled = false;
 		
-		PatrolBehaviornew EnemyArcher6f = (PatrolBehaviornew)gameObject.GetComponent(typeof(PatrolBehaviornew));
+		PatrolBehaviornew patrol = (PatrolBehaviornew)gameObject.GetComponent(typeof(PatrolBehaviornew));
 		
-		EnemyArcher6f.enabled = true;
+		patrol.enabled = true;
 		}
 		if(gameObject.name=="EnemyArcher24"){
 			
 		gameObject.animation.Play("ARCH_Run",PlayMode.StopAll);
 		
-		ArcherEnemyAI EnemyArcher7 = (ArcherEnemyAI)gameObject.GetComponent(typeof(ArcherEnemyAI));
-		EnemyArcher7.enabled = false;
+		ArcherEnemyAI archerAI = (ArcherEnemyAI)gameObject.GetComponent(typeof(ArcherEnemyAI));
+		archerAI.enabled = false;
 		
-		PatrolBehaviornew EnemyArcher6f = (PatrolBehaviornew)gameObject.GetComponent(typeof(PatrolBehaviornew));
+		PatrolBehaviornew patrol = (PatrolBehaviornew)gameObject.GetComponent(typeof(PatrolBehaviornew));
 		
-		EnemyArcher6f.enabled = true;
+		patrol.enabled = true;
 		}
 		if(gameObject.name=="EnemyArcher23"){
 			
 		gameObject.animation.Play("ARCH_Walk_Combat",PlayMode.StopAll);
 		
-		ArcherEnemyAI EnemyArcher7 = (ArcherEnemyAI)gameObject.GetComponent(typeof(ArcherEnemyAI));
-		EnemyArcher7.enabled = false;
+		ArcherEnemyAI archerAI = (ArcherEnemyAI)gameObject.GetComponent(typeof(ArcherEnemyAI));
+		archerAI.enabled = false;
 		
-		PatrolBehaviornew EnemyArcher6f = (PatrolBehaviornew)gameObject.GetComponent(typeof(PatrolBehaviornew));
+		PatrolBehaviornew patrol = (PatrolBehaviornew)gameObject.GetComponent(typeof(PatrolBehaviornew));
 		
-		EnemyArcher6f.enabled = true;
+		patrol.enabled = true;
 		}
 		
 		fireBow=true;

@@ -43,9 +43,9 @@ void Start()
 
 	
 	
-	GameObject newTransform = new GameObject("GO");
+	GameObject newTarget = new GameObject("GO");
 	
-    secondaryViewTarget = newTransform.transform; // create a new target so that from side look we need not use actual target
+    secondaryViewTarget = newTarget.transform; // create a new target so that from side look we need not use actual target
     secondaryViewTarget.parent = target;
     secondaryViewTarget.localPosition =Vector3.zero;
    
