@@ -32,8 +32,7 @@ public class healthbar : MonoBehaviour
 	{
 		if (((MainMenu.count == 4) || (MainMenu.count == 5)) || (MainMenu.count == 6))
 		{
-			GameObject temp_player = this.gameObject;
-			target = temp_player;
+			target = this.gameObject;
 			Vector3 playerPos = target.transform.position + new Vector3(0, target.transform.lossyScale.y, 0);
 			healthBarScreenPosition = Camera.main.WorldToScreenPoint(playerPos);
 			left = (healthBarScreenPosition.x - (healthBarWidth / 2));

@@ -38,8 +38,7 @@ public class hitMoveDestIns1 : MonoBehaviour
 		if (destroyAnimals.isStag11)
 		{
 			Vector3 tempVector = stag1.transform.eulerAngles;
-			float newValue = moveaway.player.transform.eulerAngles.y-90;
-			tempVector.y = newValue;
+			tempVector.y = moveaway.player.transform.eulerAngles.y-90;
 			stag1.transform.eulerAngles = tempVector;
 			RunAway1();
 		}

@@ -38,8 +38,7 @@ public class hitMoveDestIns2 : MonoBehaviour
 		if (destroyAnimals.isStag22)
 		{
 			Vector3 tempVector = stag2.transform.eulerAngles;
-			float newValue = moveaway.player.transform.eulerAngles.y-90;
-			tempVector.y = newValue;
+			tempVector.y = moveaway.player.transform.eulerAngles.y-90;
 			stag2.transform.eulerAngles = tempVector;
 			RunAway2();
 		}

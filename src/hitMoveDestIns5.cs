@@ -37,8 +37,7 @@ public class hitMoveDestIns5 : MonoBehaviour
 		if (destroyAnimals.isStag55)
 		{
 			Vector3 tempVector = FireButton.hit.collider.gameObject.transform.eulerAngles;
-			float newValue = moveaway.player.transform.eulerAngles.y-90;
-			tempVector.y = newValue;
+			tempVector.y = moveaway.player.transform.eulerAngles.y-90;
 			FireButton.hit.collider.gameObject.transform.eulerAngles = tempVector;
 			RunAway5();
 		}

@@ -8,7 +8,7 @@ public class lioni : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		((Animation)transform.animation).CrossFade("idle", 0.2f, PlayMode.StopAll);
+		transform.animation.CrossFade("idle", 0.2f, PlayMode.StopAll);
 		Invoke("anim", 4.0f);
 	}
 	
@@ -18,14 +18,14 @@ public class lioni : MonoBehaviour
 	
 	public virtual void anim()
 	{
-		((Animation)transform.animation).CrossFade("roar", 0.2f, PlayMode.StopAll);
-		((AudioSource)transform.audio).PlayOneShot(roarsound, 0.5f);
+		transform.animation.CrossFade("roar", 0.2f, PlayMode.StopAll);
+		transform.audio.PlayOneShot(roarsound, 0.5f);
 		Invoke("anim2", 1.6f);
 	}
 	
 	public virtual void anim2()
 	{
-		((Animation)transform.animation).CrossFade("idle", 0.2f, PlayMode.StopAll);
+		transform.animation.CrossFade("idle", 0.2f, PlayMode.StopAll);
 		Invoke("anim", 2.0f);
 	}
 }

@@ -26,13 +26,12 @@ public class liveMenuController : MonoBehaviour
 	
 	public virtual void smokeActive()
 	{
-		GameObject dirtInstance;
-		dirtInstance = ((GameObject)UnityEngine.Object.Instantiate(dirt, dirtpos.transform.position, transform.rotation));
+		UnityEngine.Object.Instantiate(dirt, dirtpos.transform.position, transform.rotation);
 		(((PatrolBehaviornew)GameObject.FindGameObjectWithTag("1").GetComponent(typeof(PatrolBehaviornew)))).enabled = true;
 		(((PatrolBehaviornew)GameObject.FindGameObjectWithTag("2").GetComponent(typeof(PatrolBehaviornew)))).enabled = true;
 		if (PlayerPrefs.GetString("MusicOn") == "True")
 		{
-			((AudioSource)transform.audio).PlayOneShot(fallsound, 10);
+			transform.audio.PlayOneShot(fallsound, 10);
 		}
 	}
 }

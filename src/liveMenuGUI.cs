@@ -20,40 +20,40 @@ public class liveMenuGUI : MonoBehaviour
 	{
 		if (PlayerPrefs.GetString("MusicOn") == "True")
 		{
-			(((AudioSource)transform.audio)).enabled = true;
+			transform.audio.enabled = true;
 		}
 		if (PlayerPrefs.GetString("MusicOn") == "False")
 		{
-			(((AudioSource)transform.audio)).enabled = false;
+			transform.audio.enabled = false;
 		}
 	}
 	
 	public virtual void wind()
 	{
-		((AudioSource)transform.audio).PlayOneShot(windaudio, 2);
-		((AudioSource)transform.audio).PlayOneShot(WolfAudio, 1);
-		((AudioSource)transform.audio).PlayOneShot(bearAudio, 1);
+		transform.audio.PlayOneShot(windaudio, 2);
+		transform.audio.PlayOneShot(WolfAudio, 1);
+		transform.audio.PlayOneShot(bearAudio, 1);
 		Invoke("birds", UnityEngine.Random.Range(6, 8));
 	}
 	
 	public virtual void birds()
 	{
-		((AudioSource)transform.audio).PlayOneShot(stagAudio, 1);
-		((AudioSource)transform.audio).PlayOneShot(birdsaudio, 2);
+		transform.audio.PlayOneShot(stagAudio, 1);
+		transform.audio.PlayOneShot(birdsaudio, 2);
 		Invoke("deer", UnityEngine.Random.Range(6, 8));
 	}
 	
 	public virtual void deer()
 	{
-		((AudioSource)transform.audio).PlayOneShot(windaudio, 1.5f);
-		((AudioSource)transform.audio).PlayOneShot(lionAudio, 3);
+		transform.audio.PlayOneShot(windaudio, 1.5f);
+		transform.audio.PlayOneShot(lionAudio, 3);
 		Invoke("neww", UnityEngine.Random.Range(6, 8));
 	}
 	
 	public virtual void neww()
 	{
-		((AudioSource)transform.audio).PlayOneShot(windaudio, 2);
-		((AudioSource)transform.audio).PlayOneShot(birdsaudio, 1);
+		transform.audio.PlayOneShot(windaudio, 2);
+		transform.audio.PlayOneShot(birdsaudio, 1);
 		Invoke("wind", UnityEngine.Random.Range(6, 8));
 	}
 }

@@ -54,8 +54,7 @@ public class moveaway : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		var tempVector = transform.eulerAngles;
-		float newValue = player.transform.eulerAngles.y-90;
-		tempVector.y = newValue;
+		tempVector.y = player.transform.eulerAngles.y-90;
 		transform.eulerAngles = tempVector;
 	}
 	
@@ -85,8 +84,7 @@ public class moveaway : MonoBehaviour
 			if (distLimit)
 			{
 				var tempVector = transform.eulerAngles;
-				float newValue = player.transform.eulerAngles.y;
-				tempVector.y = newValue;
+				tempVector.y = player.transform.eulerAngles.y;
 				transform.eulerAngles = tempVector;
 				distLimit = false;
 			}

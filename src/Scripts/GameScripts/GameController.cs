@@ -194,7 +194,7 @@ public class GameController : MonoBehaviour
         btnHealthY = (int)(SH * 0.05f);
 
         loadResources();
-        currentHealth = (float)controller.MAX_HEALTH;
+        currentHealth = controller.MAX_HEALTH;
 
 
         isSnipper = false;
@@ -446,7 +446,7 @@ public class GameController : MonoBehaviour
 
                 else
                 {
-                    currentHealth = (float)controller.MAX_HEALTH;
+                    currentHealth = controller.MAX_HEALTH;
                     healthsize = currentHealth / 1000 * btnHealthWidth / 1.23f;
 
                 }
